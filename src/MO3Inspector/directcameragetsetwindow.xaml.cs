@@ -1,0 +1,114 @@
+using MO3Inspector.ViewModel;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Controls;
+using SelriLio;
+
+namespace MO3Inspector
+{
+    /// <summary>
+    /// Interaction logic for DirectCameraGetSetWindow.xaml
+    /// </summary>
+    public partial class DirectCameraGetSetWindow : Window
+    {
+        private DirectCameraGetSetViewModel DirectCameraGetSetViewModel;
+
+        public DirectCameraGetSetWindow()
+        {
+            InitializeComponent();
+
+            DirectCameraGetSetViewModel = new DirectCameraGetSetViewModel();
+            this.DataContext = DirectCameraGetSetViewModel;
+
+        }
+
+        private void BtnGet_Click(object sender, RoutedEventArgs e)
+        {
+            // Focusing the button first makes a focused text box lose focus, so its binding pushes
+            // the typed value into the view model before Get reads it.
+            DoGet.Focus();
+            DirectCameraGetSetViewModel.Get();
+        }
+        /// <summary>
+        /// Same focus step as Get, so the value typed in the Set box reaches the view model before
+        /// Set runs.
+        /// </summary>
+        private void BtnSet_Click(object sender, RoutedEventArgs e)
+        {
+            DoSet.Focus();
+            DirectCameraGetSetViewModel.Set();
+        }
+
+        /// <summary>
+        /// The integer passed to Do selects the action. Each button here passes a fixed code from 0
+        /// to 5, so the codes and the view model's handling must stay in step.
+        /// </summary>
+        private void BtnInitCamera_Click(object sender, RoutedEventArgs e)
+        {
+            DirectCameraGetSetViewModel.Do(0);
+        }
+
+        private void BtnAcqStart_Click(object sender, RoutedEventArgs e)
+        {
+            DirectCameraGetSetViewModel.Do(1);
+        }
+
+        private void BtnAcqStop_Click(object sender, RoutedEventArgs e)
+        {
+            DirectCameraGetSetViewModel.Do(2);
+        }
+
+        private void BtnGrab_Click(object sender, RoutedEventArgs e)
+        {
+            DirectCameraGetSetViewModel.Do(3);
+        }
+        private void BtnLoadDefault_Click(object sender, RoutedEventArgs e)
+        {
+            DirectCameraGetSetViewModel.Do(4);
+        }
+
+        /// <summary>
+        /// Pressing Return in the Get box acts like clicking Get. The handler passes null sender
+        /// and args, so the click handler must not use them.
+        /// </summary>
+        private void Get_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Return)
+            {
+                BtnGet_Click(null, null);
+            }
+        }
+
+        private void Set_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Return)
+            {
+                BtnSet_Click(null, null);
+            }
+        }
+
+        /// <summary>
+        /// The window is hidden, not closed, so the same instance and view model can be shown
+        /// again.
+        /// </summary>
+        private void BtnCancel_Click(object sender, RoutedEventArgs e)
+        {
+            Hide();
+        }
+
+        private void BtnCloseCamera_Click(object sender, RoutedEventArgs e)
+        {
+            DirectCameraGetSetViewModel.Do(5);
+
+        }
+
+        /// <summary>
+        /// Forwards the camera's init state to the view model, which sets its features from it.
+        /// Callers use this to keep the window in step with the camera.
+        /// </summary>
+        internal void CameraStatus(bool isCameraInit)
+        {
+            DirectCameraGetSetViewModel.SetFeature(isCameraInit);
+        }
+    }
+}

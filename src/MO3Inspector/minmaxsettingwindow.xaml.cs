@@ -1,0 +1,20 @@
+using MO3Inspector.ViewModel;
+using System.Windows;
+
+namespace MO3Inspector
+{
+    /// <summary>
+    /// Interaction logic for MinMaxSettingWindow.xaml
+    /// </summary>
+    public partial class MinMaxSettingWindow : Window
+    {
+        public MinMaxSettingWindow()
+        {
+            InitializeComponent();
+            // The view model gets this window so it can act on its owner. It is reached only
+            // through DataContext.
+            MinMaxSettingWindowViewModel MinMaxSettingWindowViewModel = new MinMaxSettingWindowViewModel(this);
+            this.DataContext = MinMaxSettingWindowViewModel;
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+
+namespace SelriLio
+{
+    /// <summary>
+    /// Defect integer point structure.
+    /// </summary>
+    public class DefectPoint
+    {
+        public int x { get; set; }
+        public int y { get; set; }
+
+        public DefectPoint(int x, int y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+
+        /// <summary>
+        /// Two points are equal when both coordinates match.
+        /// </summary>
+        public override Boolean Equals(Object obj) => (this.x == ((DefectPoint)obj).x && this.y == ((DefectPoint)obj).y);
+
+        public override int GetHashCode()
+        {
+            var hashCode1 = x.GetHashCode();
+            var hashCode2 = y.GetHashCode();
+
+            // XOR gives (3,5) and (5,3) the same hash. Equal points always share one.
+            return hashCode1 ^ hashCode2;
+        }
+    }
+}
