@@ -1,5 +1,4 @@
 using SelriLio;
-using EmbeddedTest;
 using System;
 using System.Collections.Generic;
 using System.Linq;

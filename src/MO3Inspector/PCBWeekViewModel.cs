@@ -1,8 +1,5 @@
 using Inspector.Controler;
 using Inspector.Module;
-using Inspector.Repository;
-using Inspector.View;
-using MO3Inspector.CustomClass;
 using System;
 using System.ComponentModel;
 using System.Windows;

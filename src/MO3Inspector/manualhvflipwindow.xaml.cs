@@ -1,5 +1,4 @@
 using SelriLio;
-using Frame = SelriLio.Frame;
 using MO3Inspector.ViewModel;
 using System.Windows;
 

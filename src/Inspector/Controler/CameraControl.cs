@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.IO;
 using Inspector.Module;
 using System.Timers;
-using Inspector.Common;
 using MO3Inspector.ViewModel;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -1014,7 +1013,7 @@ namespace Inspector.Controler
                 for (int picCount = 4; picCount <= 11; picCount++)
                 {
                     int offsetX = 0;
-                    offsetX = (Sensor == Const.Sensor.Sensor0) ? 0 : Origin.Width / 2;
+                    offsetX = (Sensor == Const.Sensor.Sensor1) ? 0 : Origin.Width / 2;
 
                     // Each strip is one of the 16 stacked frames: one sixteenth of the height, on
                     // the chosen sensor's half of the width.
@@ -1116,7 +1115,7 @@ namespace Inspector.Controler
                 (Parent as MainViewModel).m_Cam.SetCmd("WSHTSET", 2000);
                 Bitmap Origin = GrabOnlyOneBitmap();
                 int offsetX = 0;
-                offsetX = (Sensor == Const.Sensor.Sensor0) ? 0 : Origin.Width / 2;
+                offsetX = (Sensor == Const.Sensor.Sensor1) ? 0 : Origin.Width / 2;
                 Bitmap divisionBitmap = ROI(Origin, offsetX, 0, Origin.Width / 2, Origin.Height);
 
                 List<DefectPoint> OriginalPoints = InspDefectAndClusterCenter(divisionBitmap);

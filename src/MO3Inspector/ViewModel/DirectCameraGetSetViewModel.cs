@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using CameraPropertyEventArgs = global::PropertyChangedEventArgsCache;
 
 namespace MO3Inspector.ViewModel
 {

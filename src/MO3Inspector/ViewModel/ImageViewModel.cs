@@ -1,6 +1,5 @@
 using SelriLio;
 using Inspector.Controler;
-using Inspector.View;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -20,13 +20,12 @@ using Inspector.Module;
 using Inspector.Controler;
 using Inspector.CameraDefine;
 using SelriLio;
-using Inspector.Module.Const;
+using static Inspector.Module.Const;
 
 //For Excel Export
 using OfficeOpenXml;
 
 using MO3Inspector.MyList;
-using MO3Inspector.View;
 
 namespace MO3Inspector.ViewModel
 {

@@ -12,7 +12,7 @@ using System.Windows;
 using Microsoft.Win32;
 using System.Runtime.Remoting.Contexts;
 using System.Windows.Controls;
-using MO3Inspector.Class;
+using ab = global::PropertyChangedEventArgsCache;
 
 namespace MO3Inspector.ViewModel
 {

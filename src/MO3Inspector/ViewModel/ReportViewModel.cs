@@ -1,7 +1,6 @@
 using SelriLio;
 using Excel_EPPlus;
 using Inspector.Controler;
-using MO3InspectorCommon;
 using OfficeOpenXml;
 using System;
 using System.Collections.Generic;

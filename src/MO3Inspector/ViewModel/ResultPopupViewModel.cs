@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
+using ResultPopupPropertyEventArgs = global::PropertyChangedEventArgsCache;
 
 namespace MO3Inspector.ViewModel
 {

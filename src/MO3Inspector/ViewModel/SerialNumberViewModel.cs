@@ -1,6 +1,4 @@
 using Inspector.Controler;
-using Inspector.View;
-using MO3Inspector.ViewModel.Base;
 using System;
 using System.ComponentModel;
 using System.Threading;
