@@ -63,14 +63,14 @@ namespace SelriLio
 
                 if (!IsOffline)
                 {
-                    // 로그인 정보 등록하여 체크
-                    string DBip = "192.168.2.237"; 
-                    string DBport = "3307";
-                    string DBname = "DALMEVIA";
-                    string password = "<db-password>";
-                    string username = "<db-user>";
+                    // 로그인 정보 등록하여 체크 (기준 ini의 DB 설정, 비어 있으면 기본값)
+                    string DBip = GetDBSetting("DBip", "192.168.2.237");
+                    string DBport = GetDBSetting("DBport", "3307");
+                    string DBname = GetDBSetting("DBname", "DALMEVIA");
+                    string password = GetDBSetting("DBpassword", "<db-password>");
+                    string username = GetDBSetting("DBuser", "<db-user>");
 
-                    m_MyDatabase = new DataBase(DBip, DBport, DBname, password, username);
+                    m_MyDatabase = new DataBase(DBip, DBport, username, password, DBname);
                     m_MyDatabase.Connect();
 
                     }
@@ -926,7 +926,7 @@ namespace SelriLio
                 }
                 StringBuilder parsingSb = new StringBuilder();
 
-                string cond = $"substring(sMainSN,{11 - (SNStart.Length - 1)},{(SNStart.Length)}) >= '{SNStart}' and substring(sMainSN,{11 - (SNEnd.Length - 1)},{(SNEnd.Length)}) <= '{SNEnd}'";
+                string cond = $"substring(sSensor1SN,{11 - (SNStart.Length - 1)},{(SNStart.Length)}) >= '{SNStart}' and substring(sSensor2SN,{11 - (SNEnd.Length - 1)},{(SNEnd.Length)}) <= '{SNEnd}'";
 
                 parsingSb.Append(cond);
 
@@ -1126,6 +1126,14 @@ namespace SelriLio
         /// 0(false) 이면 online, 1(true) 이면 offline으로 간주합니다.
         /// </summary>
         /// <returns></returns>
+        public static string GetDBSetting(string key, string valueIfEmpty)
+        {
+            Inspector.Module.IniFile iniFile = new Inspector.Module.IniFile();
+            iniFile.Load(Inspector.Controler.FilePath.thresholdPath, false);
+            string value = iniFile["Pass 기준"][key].ToString();
+            return string.IsNullOrEmpty(value) ? valueIfEmpty : value;
+        }
+
         public int GetDBIsOffline()
         {
             try

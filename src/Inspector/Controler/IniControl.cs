@@ -80,12 +80,12 @@ namespace Inspector.Controler
             }
         }
         /// <summary>
-        /// Reloads the model file from disk on every call and reuses the shared listItemValue, so a
-        /// list returned by an earlier call is cleared and refilled by the next one.
+        /// Reloads the model file from disk on every call and returns a new list each time, so the
+        /// lists of the loaded models are left as they are.
         /// </summary>
         public List<string> FindInspectionFromModel(string modelName)
         {
-            listItemValue.Clear();
+            List<string> listItemValue = new List<string>();
             iniModel.Load(FilePath.modelIniPath);
             try
             {

@@ -1,0 +1,78 @@
+using System;
+using System.Data;
+using System.Linq;
+using SelriLio;
+using Xunit;
+
+namespace MO3Inspector.Tests
+{
+    /// <summary>
+    /// Runs on the MySQL server that the shipped threshold ini names (.ci/run starts it).
+    /// </summary>
+    public class DataBaseTests : WorkingFolder
+    {
+        private static DataBase ConnectAsTheProgramDoes()
+        {
+            var db = new DataBase(LogDatabase.GetDBSetting("DBip", ""), LogDatabase.GetDBSetting("DBport", ""),
+                LogDatabase.GetDBSetting("DBuser", ""), LogDatabase.GetDBSetting("DBpassword", ""), LogDatabase.GetDBSetting("DBname", ""));
+            db.Connect();
+            Assert.True(db.IsConnected);
+            return db;
+        }
+
+        private static object[] Row(string mainSN)
+        {
+            var row = Enumerable.Range(0, Enum.GetNames(typeof(DataBase.MEDITMO3Column)).Length).Select(i => (object)("v" + i)).ToArray();
+            row[(int)DataBase.MEDITMO3Column.dtDate] = "2026.12.13 10:00:00";
+            row[(int)DataBase.MEDITMO3Column.sMainSN] = mainSN;
+            row[(int)DataBase.MEDITMO3Column.sResult] = "OK";
+            row[(int)DataBase.MEDITMO3Column.sRemark] = "it's fine";
+            return row;
+        }
+
+        [Fact]
+        public void InspectionResultIsStoredFoundAndDeleted()
+        {
+            var db = ConnectAsTheProgramDoes();
+            db.DeleteDataWithQuery(DBTable.MEDITMO3NEW, "sMainSN LIKE '24580099%'");
+            object[] row = Row("24580099123");
+            Assert.Equal(73, row.Length);
+
+            db.SetData(DBTable.MEDITMO3NEW, row);
+            db.SetData(DBTable.MEDITMO3NEW, Row("24580099200"));
+
+            DataTable range = db.SearchDataOnSetMainSerialNumber(DBTable.MEDITMO3NEW, SearchOperator.and, "123", "199").Copy();
+            Assert.Single(range.Rows);
+            Assert.Equal("it's fine", range.Rows[0]["sRemark"]);
+
+            var text = new object[73];
+            text[(int)DataBase.MEDITMO3Column.sMainSN] = "0099";
+            Assert.Equal(2, db.Search(DBTable.MEDITMO3NEW, SearchOperator.or, text).Rows.Count);
+
+            db.DeleteDataWithQuery(DBTable.MEDITMO3NEW, "sMainSN = '24580099123'");
+            Assert.Single(db.Search(DBTable.MEDITMO3NEW, SearchOperator.or, text).Rows);
+            db.DeleteDataWithQuery(DBTable.MEDITMO3NEW, "sMainSN LIKE '24580099%'");
+        }
+
+        [Fact]
+        public void FailedInspectionIsStored()
+        {
+            var db = ConnectAsTheProgramDoes();
+            string date = DateTime.Now.ToString(LogDatabase.DateTimeFormat) + Guid.NewGuid().ToString("N").Substring(0, 6);
+            db.SetData(DBTable.MEDITMO3FAIL, date, "tester", "Bright", "Sensor1 : 12", "", "", "", "", "", "");
+
+            var key = new object[] { date, null, "Bright" };
+            DataTable found = db.AccurateSearchData(DBTable.MEDITMO3FAIL, SearchOperator.and, key);
+            Assert.Equal("Sensor1 : 12", found.Rows.Cast<DataRow>().Single()["sContent"]);
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            var db = new DataBase(LogDatabase.GetDBSetting("DBip", ""), LogDatabase.GetDBSetting("DBport", ""),
+                LogDatabase.GetDBSetting("DBuser", ""), "wrong", LogDatabase.GetDBSetting("DBname", ""));
+            Assert.ThrowsAny<Exception>(() => db.Connect());
+            Assert.False(db.IsConnected);
+        }
+    }
+}
