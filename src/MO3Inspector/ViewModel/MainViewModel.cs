@@ -2417,7 +2417,7 @@ namespace MO3Inspector.ViewModel
                 CameraControl.SetCamDefault();
                 CamSerialPortConnect();
                 m_Cam.SetCmd("WGAIN", 30);
-                m_Cam.SetCmd("", 1000);
+                m_Cam.SetCmd(MainStr.WSHTSET, 1000);
 
                 if (GetIsForDALMEVIAUser() == 1)
                 {
@@ -3420,7 +3420,34 @@ namespace MO3Inspector.ViewModel
             {
                 int userFormatCnt = temp.Length;
 
-                if (userFormatCnt <= 1)
+                // No strings: userFormat is the code of a DirectCameraGetSetWindow button.
+                if (userFormatCnt == 0)
+                {
+                    switch (userFormat)
+                    {
+                        case DIRECT_INIT:
+                            CameraControl.CameraInit(GetCamOpenTimeout());
+                            CameraControl.SetCamCallback();
+                            stringTemp = "Init";
+                            break;
+                        case DIRECT_ACQSTART:
+                            CameraControl.AcqStart();
+                            break;
+                        case DIRECT_ACQSTOP:
+                            CameraControl.AcqStop();
+                            break;
+                        case DIRECT_GRAB:
+                            CameraControl.GrabBitmap();
+                            break;
+                        case DIRECT_DEFAULTSET:
+                            CameraControl.SetCamDefault();
+                            break;
+                        case DIRECT_CLOSE:
+                            CameraControl.CloseCameraAndFreeLibrary();
+                            break;
+                    }
+                }
+                else if (userFormatCnt == 1)
                 {
                     object tempObject = CameraControl.GetUserReg(userFormat, temp[0]);
                     stringTemp = tempObject.ToString();
@@ -4052,7 +4079,7 @@ namespace MO3Inspector.ViewModel
                 CameraControl.SetUserReg(USERFORMAT_INT, "Width", 512);
                 CameraControl.SetUserReg(USERFORMAT_INT, "Height", 4000);
                 m_Cam.SetCmd("WGAIN", 0);
-                m_Cam.SetCmd("", 1000);
+                m_Cam.SetCmd(MainStr.WSHTSET, 1000);
                 AcqStart(false);
 
                 InspResult inspResult1 = CameraControl.InspBrightSensor1();
@@ -4242,6 +4269,10 @@ namespace MO3Inspector.ViewModel
                 if (!IsHVFlipInspectionManual)
                 {
                     HVFlipAuto(inspectionList);
+                }
+                else
+                {
+                    HVFlipManual(inspectionList);
                 }
 
                 for (int i = 0; i < 100; i++)
