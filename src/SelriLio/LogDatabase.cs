@@ -64,11 +64,13 @@ namespace SelriLio
                 if (!IsOffline)
                 {
                     // 로그인 정보 등록하여 체크 (기준 ini의 DB 설정, 비어 있으면 기본값)
-                    string DBip = GetDBSetting("DBip", "192.168.2.237");
-                    string DBport = GetDBSetting("DBport", "3307");
-                    string DBname = GetDBSetting("DBname", "DALMEVIA");
-                    string password = GetDBSetting("DBpassword", "<db-password>");
-                    string username = GetDBSetting("DBuser", "<db-user>");
+                    Inspector.Module.IniFile iniFile = new Inspector.Module.IniFile();
+                    iniFile.Load(Inspector.Controler.FilePath.thresholdPath, false);
+                    string DBip = GetDBSetting(iniFile, "DBip", "192.168.2.237");
+                    string DBport = GetDBSetting(iniFile, "DBport", "3307");
+                    string DBname = GetDBSetting(iniFile, "DBname", "DALMEVIA");
+                    string password = GetDBSetting(iniFile, "DBpassword", "<db-password>");
+                    string username = GetDBSetting(iniFile, "DBuser", "<db-user>");
 
                     m_MyDatabase = new DataBase(DBip, DBport, username, password, DBname);
                     m_MyDatabase.Connect();
@@ -1126,14 +1128,6 @@ namespace SelriLio
         /// 0(false) 이면 online, 1(true) 이면 offline으로 간주합니다.
         /// </summary>
         /// <returns></returns>
-        public static string GetDBSetting(string key, string valueIfEmpty)
-        {
-            Inspector.Module.IniFile iniFile = new Inspector.Module.IniFile();
-            iniFile.Load(Inspector.Controler.FilePath.thresholdPath, false);
-            string value = iniFile["Pass 기준"][key].ToString();
-            return string.IsNullOrEmpty(value) ? valueIfEmpty : value;
-        }
-
         public int GetDBIsOffline()
         {
             try
@@ -1147,6 +1141,15 @@ namespace SelriLio
             {
                 throw;
             }
+        }
+
+        /// <summary>
+        /// A DB key of the threshold ini's [Pass 기준]; an empty or missing key gives valueIfEmpty.
+        /// </summary>
+        public static string GetDBSetting(Inspector.Module.IniFile iniFile, string key, string valueIfEmpty)
+        {
+            string value = iniFile["Pass 기준"][key].ToString();
+            return string.IsNullOrEmpty(value) ? valueIfEmpty : value;
         }
 
 

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
+using Inspector.Controler;
+using Inspector.Module;
 using SelriLio;
 using Xunit;
 
@@ -11,10 +13,18 @@ namespace MO3Inspector.Tests
     /// </summary>
     public class DataBaseTests : WorkingFolder
     {
+        private static IniFile Threshold()
+        {
+            var ini = new IniFile();
+            ini.Load(FilePath.thresholdPath);
+            return ini;
+        }
+
         private static DataBase ConnectAsTheProgramDoes()
         {
-            var db = new DataBase(LogDatabase.GetDBSetting("DBip", ""), LogDatabase.GetDBSetting("DBport", ""),
-                LogDatabase.GetDBSetting("DBuser", ""), LogDatabase.GetDBSetting("DBpassword", ""), LogDatabase.GetDBSetting("DBname", ""));
+            IniFile ini = Threshold();
+            var db = new DataBase(LogDatabase.GetDBSetting(ini, "DBip", ""), LogDatabase.GetDBSetting(ini, "DBport", ""),
+                LogDatabase.GetDBSetting(ini, "DBuser", ""), LogDatabase.GetDBSetting(ini, "DBpassword", ""), LogDatabase.GetDBSetting(ini, "DBname", ""));
             db.Connect();
             Assert.True(db.IsConnected);
             return db;
@@ -69,8 +79,9 @@ namespace MO3Inspector.Tests
         [Fact]
         public void WrongPasswordIsRefused()
         {
-            var db = new DataBase(LogDatabase.GetDBSetting("DBip", ""), LogDatabase.GetDBSetting("DBport", ""),
-                LogDatabase.GetDBSetting("DBuser", ""), "wrong", LogDatabase.GetDBSetting("DBname", ""));
+            IniFile ini = Threshold();
+            var db = new DataBase(LogDatabase.GetDBSetting(ini, "DBip", ""), LogDatabase.GetDBSetting(ini, "DBport", ""),
+                LogDatabase.GetDBSetting(ini, "DBuser", ""), "wrong", LogDatabase.GetDBSetting(ini, "DBname", ""));
             Assert.ThrowsAny<Exception>(() => db.Connect());
             Assert.False(db.IsConnected);
         }

@@ -49,9 +49,9 @@ namespace MO3Inspector.Tests
             var editor = new MinMaxSettingWindowViewModel(null);
             Assert.True(string.IsNullOrEmpty(editor.InspBrightMax));
             Assert.Equal("80", editor.InspBrightMin);
-            Assert.Equal("fallback", SelriLio.LogDatabase.GetDBSetting("DBip", "fallback"));
             var file = new IniFile();
             file.Load(FilePath.thresholdPath);
+            Assert.Equal("fallback", SelriLio.LogDatabase.GetDBSetting(file, "DBip", "fallback"));
             Assert.Equal(7, file["Pass 기준"]["InspDefectMax"].ToInt(7));
         }
     }
