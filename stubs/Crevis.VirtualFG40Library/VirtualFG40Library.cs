@@ -218,6 +218,8 @@ namespace Crevis.VirtualFG40Library
         // FrameTriggerCount when it is 16, else one whole frame), zero-filled after, about every 33 ms.
         private void Acquire()
         {
+            byte[] strip = null;
+            int stripWidth = 0, stripHeight = 0;
             while (acquiring)
             {
                 int width = 0, height = 0, count = 0;
@@ -227,7 +229,13 @@ namespace Crevis.VirtualFG40Library
                 int strips = count == 16 ? 16 : 1;
                 byte[] buffer = new byte[width * height];
                 int offset = 0;
-                byte[] strip = EncodeGreyJpeg(width, height / strips);
+                // The grey strip only changes with the frame size, so it is encoded again only then.
+                if (strip == null || stripWidth != width || stripHeight != height / strips)
+                {
+                    stripWidth = width;
+                    stripHeight = height / strips;
+                    strip = EncodeGreyJpeg(stripWidth, stripHeight);
+                }
                 for (int i = 0; i < strips && offset + strip.Length <= buffer.Length; i++, offset += strip.Length)
                     Array.Copy(strip, 0, buffer, offset, strip.Length);
 
