@@ -4,9 +4,6 @@
 // greyscale JPEG frames as the camera does. On the plant PC the vendor's DLL takes its place.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -218,8 +215,6 @@ namespace Crevis.VirtualFG40Library
         // FrameTriggerCount when it is 16, else one whole frame), zero-filled after, about every 33 ms.
         private void Acquire()
         {
-            byte[] strip = null;
-            int stripWidth = 0, stripHeight = 0;
             while (acquiring)
             {
                 int width = 0, height = 0, count = 0;
@@ -228,15 +223,8 @@ namespace Crevis.VirtualFG40Library
                 GetIntReg(0, "FrameTriggerCount", ref count);
                 int strips = count == 16 ? 16 : 1;
                 byte[] buffer = new byte[width * height];
-                int offset = 0;
-                // The grey strip only changes with the frame size, so it is encoded again only then.
-                if (strip == null || stripWidth != width || stripHeight != height / strips)
-                {
-                    stripWidth = width;
-                    stripHeight = height / strips;
-                    strip = EncodeGreyJpeg(stripWidth, stripHeight);
-                }
-                for (int i = 0; i < strips && offset + strip.Length <= buffer.Length; i++, offset += strip.Length)
+                byte[] strip = EncodeGreyJpeg(width, height / strips);
+                for (int i = 0, offset = 0; i < strips && offset + strip.Length <= buffer.Length; i++, offset += strip.Length)
                     Array.Copy(strip, 0, buffer, offset, strip.Length);
 
                 GCHandle pinned = GCHandle.Alloc(buffer, GCHandleType.Pinned);
@@ -254,16 +242,32 @@ namespace Crevis.VirtualFG40Library
             }
         }
 
+        // A one-channel baseline JPEG of a flat GREY_LEVEL (128) image: quantisation all 1, a DC and
+        // an AC Huffman table of one 1-bit code "0" each (DC difference category 0, end of block).
+        // Level 128 is DC 0 after the level shift, so every 8x8 block is those two bits.
         private static byte[] EncodeGreyJpeg(int width, int height)
         {
-            using (var bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb))
-            using (var graphics = Graphics.FromImage(bitmap))
-            using (var stream = new MemoryStream())
+            var jpeg = new List<byte> { 0xFF, 0xD8 };
+            jpeg.AddRange(new byte[] { 0xFF, 0xDB, 0x00, 0x43, 0x00 });
+            for (int i = 0; i < 64; i++)
+                jpeg.Add(1);
+            jpeg.AddRange(new byte[] { 0xFF, 0xC0, 0x00, 0x0B, 0x08, (byte)(height >> 8), (byte)height,
+                (byte)(width >> 8), (byte)width, 0x01, 0x01, 0x11, 0x00 });
+            jpeg.AddRange(new byte[] { 0xFF, 0xC4, 0x00, 0x26 });
+            foreach (byte tableClassAndId in new byte[] { 0x00, 0x10 })
             {
-                graphics.Clear(Color.FromArgb(GREY_LEVEL, GREY_LEVEL, GREY_LEVEL));
-                bitmap.Save(stream, ImageFormat.Jpeg);
-                return stream.ToArray();
+                jpeg.Add(tableClassAndId);
+                jpeg.Add(1);
+                jpeg.AddRange(new byte[15]);
+                jpeg.Add(0);
             }
+            jpeg.AddRange(new byte[] { 0xFF, 0xDA, 0x00, 0x08, 0x01, 0x01, 0x00, 0x00, 0x3F, 0x00 });
+            int bits = 2 * ((width + 7) / 8) * ((height + 7) / 8);
+            jpeg.AddRange(new byte[bits / 8]);
+            if (bits % 8 != 0)
+                jpeg.Add((byte)((1 << (8 - bits % 8)) - 1));
+            jpeg.AddRange(new byte[] { 0xFF, 0xD9 });
+            return jpeg.ToArray();
         }
     }
 }

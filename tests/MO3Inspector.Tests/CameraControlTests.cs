@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Threading;
+using Crevis.VirtualFG40Library;
 using Inspector.Controler;
 using Inspector.Module;
 using Xunit;
@@ -63,6 +65,42 @@ namespace MO3Inspector.Tests
 
             File.WriteAllText(FilePath.thresholdPath, "[Pass 기준]\nInspSerialCommunication=HGFEDCBA\n");
             Assert.Equal("FAIL", camera.InspSerialCommunication().Result);
+        }
+
+        [Fact]
+        public void FrameStripsFromTheCameraMergeIntoOneGreyImage()
+        {
+            var vfg = new VirtualFG40Library();
+            int hDevice = 0;
+            vfg.InitSystem();
+            vfg.UpdateDevice();
+            vfg.OpenDevice(0, ref hDevice);
+            vfg.SetIntReg(hDevice, "FrameTriggerCount", 16);
+            byte[] frame = null;
+            var received = new ManualResetEventSlim();
+            VirtualFG40Library.CallbackFunc callback = (eventId, buffer, userData) =>
+            {
+                frame = new byte[512 * 4000];
+                Marshal.Copy(buffer, frame, 0, frame.Length);
+                received.Set();
+                return 0;
+            };
+            vfg.SetCallbackFunction(hDevice, 0, callback, IntPtr.Zero);
+            vfg.AcqStart(hDevice);
+            Assert.True(received.Wait(3000));
+            vfg.CloseDevice(hDevice);
+
+            using (Bitmap image = new CameraControl(null).JpegToBitmap(frame))
+            {
+                Assert.Equal(PixelFormat.Format8bppIndexed, image.PixelFormat);
+                Assert.Equal(512, image.Width);
+                Assert.Equal(4000, image.Height);
+                BitmapData data = image.LockBits(new Rectangle(0, 0, 512, 4000), ImageLockMode.ReadOnly, image.PixelFormat);
+                byte[] pixels = new byte[data.Stride * 4000];
+                Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+                image.UnlockBits(data);
+                Assert.All(pixels, p => Assert.Equal(128, p));
+            }
         }
 
         [Fact]
