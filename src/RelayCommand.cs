@@ -25,7 +25,7 @@ namespace MO3Inspector
 
         public bool CanExecute(object parameter)
         {
-            return canExecute == null || canExecute(parameter);
+            return canExecute(parameter);
         }
 
         public void Execute(object parameter)

@@ -5,7 +5,7 @@ using ZoomPanCon;
 namespace SelriLio
 {
     /// <summary>
-    /// Camera image display: the image in a ZoomAndPanControl inside a scroll viewer.
+    /// Camera image display: the image in a ZoomAndPanControl.
     /// </summary>
     public class CvsDisplay : UserControl
     {
@@ -15,12 +15,7 @@ namespace SelriLio
         public CvsDisplay()
         {
             zoomAndPanControl = new ZoomAndPanControl { Content = image };
-            Content = new ScrollViewer
-            {
-                HorizontalScrollBarVisibility = ScrollBarVisibility.Auto,
-                VerticalScrollBarVisibility = ScrollBarVisibility.Auto,
-                Content = zoomAndPanControl
-            };
+            Content = zoomAndPanControl;
         }
 
         public BitmapSource DisplayImage

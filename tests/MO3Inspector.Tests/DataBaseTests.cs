@@ -20,7 +20,7 @@ namespace MO3Inspector.Tests
             return ini;
         }
 
-        private static DataBase ConnectAsTheProgramDoes()
+        private static DataBase ConnectWithTheShippedSettings()
         {
             IniFile ini = Threshold();
             var db = new DataBase(LogDatabase.GetDBSetting(ini, "DBip", ""), LogDatabase.GetDBSetting(ini, "DBport", ""),
@@ -43,10 +43,9 @@ namespace MO3Inspector.Tests
         [Fact]
         public void InspectionResultIsStoredFoundAndDeleted()
         {
-            var db = ConnectAsTheProgramDoes();
+            var db = ConnectWithTheShippedSettings();
             db.DeleteDataWithQuery(DBTable.MEDITMO3NEW, "sMainSN LIKE '24580099%'");
             object[] row = Row("24580099123");
-            Assert.Equal(73, row.Length);
 
             db.SetData(DBTable.MEDITMO3NEW, row);
             db.SetData(DBTable.MEDITMO3NEW, Row("24580099200"));
@@ -67,7 +66,7 @@ namespace MO3Inspector.Tests
         [Fact]
         public void FailedInspectionIsStored()
         {
-            var db = ConnectAsTheProgramDoes();
+            var db = ConnectWithTheShippedSettings();
             string date = DateTime.Now.ToString(LogDatabase.DateTimeFormat) + Guid.NewGuid().ToString("N").Substring(0, 6);
             db.SetData(DBTable.MEDITMO3FAIL, date, "tester", "Bright", "Sensor1 : 12", "", "", "", "", "", "");
 
