@@ -3454,7 +3454,9 @@ namespace MO3Inspector.ViewModel
                 }
                 else if (userFormatCnt == 2)
                 {
-                    CameraControl.SetUserReg(userFormat, temp[0], temp[1]);
+                    // The window sends text: a command takes no value, a bool is parsed.
+                    object setValue = userFormat == USERFORMAT_CMD ? null : userFormat == USERFORMAT_BOOL ? (object)bool.Parse(temp[1]) : temp[1];
+                    CameraControl.SetUserReg(userFormat, temp[0], setValue);
                 }
                 else
                 {
@@ -4272,7 +4274,9 @@ namespace MO3Inspector.ViewModel
                 }
                 else
                 {
+                    AcqStart(false);
                     HVFlipManual(inspectionList);
+                    AcqStop();
                 }
 
                 for (int i = 0; i < 100; i++)
