@@ -1,5 +1,6 @@
 using Inspector.Controler;
 using Inspector.Module;
+using MO3Inspector.ViewModel;
 using System.Windows;
 
 namespace MO3Inspector
@@ -34,6 +35,14 @@ namespace MO3Inspector
             // Closing the first screen ends the program.
             base.MainWindow = SettingWindow;
             SettingWindow.Show();
+        }
+
+        /// <summary>
+        /// MainWindow is only hidden between runs, so its view model's threads end with the program.
+        /// </summary>
+        private void Application_Exit(object sender, ExitEventArgs e)
+        {
+            ((MainViewModel)MainWindow.DataContext).Dispose();
         }
 
         /// <summary>

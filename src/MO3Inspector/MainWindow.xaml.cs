@@ -1,7 +1,6 @@
 using MO3Inspector.ViewModel;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -66,11 +65,6 @@ namespace MO3Inspector
         private void InspectionListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             viewmodel.ListViewSelectionChange(InspectionListView.SelectedIndex);
-        }
-
-        private void Window_Closing(object sender, CancelEventArgs e)
-        {
-            viewmodel.Dispose();
         }
     }
 }
