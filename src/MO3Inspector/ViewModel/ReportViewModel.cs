@@ -1473,7 +1473,7 @@ namespace MO3Inspector.ViewModel
                         new DataColumn() { ColumnName = "sReserved3", Caption = "Reserved3", DataType = typeof(String)},
                         new DataColumn() { ColumnName = "sReserved4", Caption = "Reserved4", DataType = typeof(String)},
                         new DataColumn() { ColumnName = "sReserved5", Caption = "Reserved5", DataType = typeof(String)},
-                        new DataColumn() { ColumnName = "sReserved6", Caption = "Reserved6", DataType = typeof(String)},
+                        new DataColumn() { ColumnName = "sReserved6", Caption = "sReserved6", DataType = typeof(String)},
                         new DataColumn() { ColumnName = "sRemark", Caption = "비고", DataType = typeof(String)},
                         new DataColumn() { ColumnName = "sLabel", Caption = "라벨검사", DataType = typeof(String)},
                         new DataColumn() { ColumnName = "sFPCBRSN", Caption = "sFPCBRSN", DataType = typeof(String)},
