@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Xml;
 using Inspector.Controler;
 using Inspector.Module;
 using SelriLio;
@@ -73,6 +75,17 @@ namespace MO3Inspector.Tests
             var key = new object[] { date, null, "Bright" };
             DataTable found = db.AccurateSearchData(DBTable.MEDITMO3FAIL, SearchOperator.and, key);
             Assert.Equal("Sensor1 : 12", found.Rows.Cast<DataRow>().Single()["sContent"]);
+        }
+
+        [Fact]
+        public void OfflineFileHoldsTheResultColumns()
+        {
+            var table = new DataTable();
+            using (XmlReader reader = XmlReader.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBLocalNew.xml"), new XmlReaderSettings()))
+                table.ReadXml(reader);
+
+            Assert.Equal(Enum.GetNames(typeof(DataBase.MEDITMO3Column)), table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Empty(table.Rows);
         }
 
         [Fact]

@@ -5261,6 +5261,8 @@ namespace MO3Inspector.ViewModel
                     PreviousSNExistCheck(Result.SN.Main, LD);
                 }
                 DBAdd(Result, LD);
+                if (LD.IsOffline)
+                    WriteDBLocalxml(LD);
             }
             catch (Exception)
             {
