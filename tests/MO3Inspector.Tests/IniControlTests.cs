@@ -26,6 +26,10 @@ namespace MO3Inspector.Tests
             var reloaded = new IniControl();
             Assert.True(reloaded.CheckPassword("admin", "new-pass"));
             Assert.False(reloaded.CheckPassword("admin", "1234"));
+
+            reloaded.ChangePassword("admin", "암호");
+            Assert.True(new IniControl().CheckPassword("admin", "암호"));
+            Assert.False(new IniControl().CheckPassword("admin", "??"));
         }
 
         [Fact]

@@ -9,8 +9,8 @@ namespace Inspector.Module
         {
             SHA256Managed sha256 = new SHA256Managed();
 
-            // ASCII encoding turns each non-ASCII character into '?' before hashing.
-            byte[] sha256Bytes = sha256.ComputeHash(Encoding.ASCII.GetBytes(password));
+            // UTF-8 keeps every character apart and gives the same bytes as ASCII for ASCII text.
+            byte[] sha256Bytes = sha256.ComputeHash(Encoding.UTF8.GetBytes(password));
             StringBuilder stringBuilder = new StringBuilder();
 
             foreach (byte b in sha256Bytes)
