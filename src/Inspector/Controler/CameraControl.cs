@@ -78,7 +78,7 @@ namespace Inspector.Controler
                 {
                     throw new Exception();
                 }
-                vfg.GetEnumReg(hDevice, "TriggerSource", null, ref size);
+                status = vfg.GetEnumReg(hDevice, "TriggerSource", null, ref size);
                 if (status != 0)
                 {
                     throw new Exception("Get TriggerMode failed : " + status);
@@ -1286,6 +1286,7 @@ namespace Inspector.Controler
                 }
                 Bitmap pattenImage = new Bitmap(FilePath.TestPatternImagePath);
                 byte[] pattenImageBytes = GetBitmapData(pattenImage);
+                pattenImage.Dispose();
 
                 Bitmap Image = GrabBitmap();
                 byte[] imageBytes = GetBitmapData(Image);
@@ -1415,7 +1416,9 @@ namespace Inspector.Controler
 
                 // Crop
                 Rectangle rt = new Rectangle(new System.Drawing.Point(OffsetX, OffsetY), new System.Drawing.Size(Width, Height));
-                return result.Clone(rt, result.PixelFormat);
+                Bitmap cropped = result.Clone(rt, result.PixelFormat);
+                result.Dispose();
+                return cropped;
             }
             catch (Exception ex) { throw; }
         }
@@ -2201,6 +2204,7 @@ namespace Inspector.Controler
 
                 if (this.status != 0)
                 {
+                    Marshal.FreeHGlobal(intPtr);
                     throw new Exception("vfg.GrabImage failed : " + this.status);
                 }
                 
@@ -2786,7 +2790,9 @@ namespace Inspector.Controler
                     result.Add(CreateBitmap(temp));
                 }
 
-                return MergeBitmapsVertically(result.ToArray());
+                Bitmap merged = MergeBitmapsVertically(result.ToArray());
+                result.ForEach(b => b.Dispose());
+                return merged;
             }
             catch (Exception ex) { throw; }
         }
@@ -2835,16 +2841,13 @@ namespace Inspector.Controler
         }
 
         /// <summary>
-        /// The stream is disposed as soon as the Bitmap is constructed.
+        /// The stream is left open for the life of the Bitmap, which GDI+ may decode from later.
         /// </summary>
         public Bitmap CreateBitmap(byte[] array)
         {
             try
             {
-                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(array))
-                {
-                    return new Bitmap(ms);
-                }
+                return new Bitmap(new System.IO.MemoryStream(array));
             }
             catch (Exception ex) { throw; }
         }
@@ -2884,16 +2887,20 @@ namespace Inspector.Controler
                 // clone _bitmap under the same lock from other threads.
                 lock (_lockObj)
                 {
+                    _bitmap?.Dispose();
                     _bitmap = bitmap.Clone() as System.Drawing.Bitmap; //그랩 이미지 나오는 곳.
                 }
+                bitmap.Dispose();
                 // Each signal counts as one frame for GrabBitmap, which waits for ten of them.
                 _frameReadyEvent.Set();
 
             }
             catch (Exception ex)
             {
-                LogLog.Info("Callback Exception!!!!!!!!!");
-                throw;
+                // Thrown back into the driver's thread the exception would end the process; the
+                // frame is dropped instead, as for an unknown event.
+                LogLog.Info("Callback Exception!!!!!!!!! " + ex.Message);
+                return -1;
             }
             return 0;
         }
