@@ -44,7 +44,7 @@ using System.Windows.Forms;
             m_SerialPort = new SerialPort();
             m_ReadString = new StringBuilder();
             // AutoReset lets one Set release exactly one WaitOne. A Set that arrives with nobody
-            // waiting stays signalled and releases the next command at once.
+            // waiting stays signalled until the next command resets it before writing.
             m_WaitDone = new EventWaitHandle(false, EventResetMode.AutoReset);
         }
 
@@ -147,9 +147,11 @@ using System.Windows.Forms;
             if(!m_SerialPort.IsOpen)
                 throw new Exception("Not Opend Device.");
 
-            // The reply buffer is cleared before writing, so the parse after the wait sees only
-            // this command's reply. A late reply to an earlier command can still land in it.
+            // The reply buffer and the handle are cleared before writing, so the parse after the
+            // wait sees only this command's reply. A late reply to an earlier command can still
+            // land in it while this one waits.
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             // Numbers are sent as uppercase hex with no prefix. For example, setNum 10 and
             // frameTriggerNum 255 give "WSETTRIG A FF".
@@ -181,6 +183,7 @@ using System.Windows.Forms;
                     throw new Exception("Not Opend Device.");
 
                 m_ReadString.Remove(0, m_ReadString.Length);
+                m_WaitDone.Reset();
                 m_LastError = string.Empty;
 
                 string cmd = string.Format("RSETTRIG\r\n");
@@ -218,6 +221,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             // For example, t1..t4 = 16, 32, 48, 64 are sent as "WSETTIME 10 20 30 40".
             string cmd = string.Format("WSETTIME {0} {1} {2} {3}\r\n", t1.ToString("X"), t2.ToString("X"), t3.ToString("X"), t4.ToString("X"));
@@ -245,6 +249,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
 
             string cmd = string.Format("RSETTIME\r\n");
@@ -272,6 +277,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             // Channel enables are sent in decimal, unlike the hex values used by most other
             // commands.
@@ -300,6 +306,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
 
             string cmd = string.Format("WLIGHTEN {0} {1} {2} {3}\r\n", ch1.ToString(), ch2.ToString(), ch3.ToString(), ch4.ToString());
@@ -332,6 +339,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
 
             string cmd = string.Format("RLIGHTEN\r\n");
@@ -357,6 +365,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             // Brightness is sent as hex. For example, 200 goes out as "C8".
             string cmd = string.Format("WLIGHTLV {0} {1}\r\n", ch1.ToString("X"), ch2.ToString("X"));
@@ -381,6 +390,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             string cmd = string.Format("WLIGHTLV {0} {1} {2} {3}\r\n", ch1.ToString("X"), ch2.ToString("X"), ch3.ToString("X"), ch4.ToString("X"));
             m_SerialPort.Write(cmd);
@@ -409,6 +419,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
 
             string cmd = string.Format("RLIGHTLV\r\n");
@@ -437,6 +448,7 @@ using System.Windows.Forms;
             if (!m_SerialPort.IsOpen)
                 throw new Exception("Not Opend Device.");
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             string cmd = string.Format("RCURRENT\r\n");
             m_SerialPort.Write(cmd);
@@ -469,6 +481,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
 
             string cmd = string.Format("RCURRENT\r\n");
@@ -493,6 +506,7 @@ using System.Windows.Forms;
             if (!m_SerialPort.IsOpen)
                 throw new Exception("Not Opend Device.");
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             string cmd = string.Format("RVOLTAGE\r\n");
             m_SerialPort.Write(cmd);
@@ -519,6 +533,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
 
             string cmd = string.Format("RWATTS\r\n");
@@ -547,6 +562,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
 
             string cmd = string.Format("RUDID\r\n");
@@ -573,6 +589,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             // The enable value is sent in decimal.
             string cmd = string.Format("WPWREN {0}\r\n", enable.ToString());
@@ -597,6 +614,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             string cmd = string.Format("WPWREN {0} {1}\r\n", enable1.ToString(), enable2.ToString());
             m_SerialPort.Write(cmd);
@@ -625,6 +643,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
 
             string cmd = string.Format("RPWREN\r\n");
@@ -649,6 +668,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
             // The value is written in decimal, while GetLED parses the reply as hex.
             string cmd = string.Format("WOUT {0}\r\n", enable.ToString());
@@ -672,6 +692,7 @@ using System.Windows.Forms;
                 throw new Exception("Not Opend Device.");
 
             m_ReadString.Remove(0, m_ReadString.Length);
+            m_WaitDone.Reset();
             m_LastError = string.Empty;
 
             string cmd = string.Format("ROUT\r\n");
@@ -705,6 +726,7 @@ using System.Windows.Forms;
                     throw new Exception("Not Opend Device.");
 
                 m_ReadString.Remove(0, m_ReadString.Length);
+                m_WaitDone.Reset();
                 m_LastError = string.Empty;
                 string cmd = string.Format("{0}\r\n", Cmd);
                 m_SerialPort.Write(cmd);
@@ -737,6 +759,7 @@ using System.Windows.Forms;
                     throw new Exception("Not Opend Device.");
 
                 m_ReadString.Remove(0, m_ReadString.Length);
+                m_WaitDone.Reset();
                 m_LastError = string.Empty;
                 // The int argument is sent as hex. For example, SetCmd("X", 26) writes "X 1A".
                 string cmd = string.Format("{0} {1}\r\n", Cmd, param1.ToString("X"));
@@ -768,6 +791,7 @@ using System.Windows.Forms;
                     throw new Exception("Not Opend Device.");
 
                 m_ReadString.Remove(0, m_ReadString.Length);
+                m_WaitDone.Reset();
                 m_LastError = string.Empty;
                 // The string argument is sent exactly as given, with no formatting.
                 string cmd = string.Format("{0} {1}\r\n", Cmd, param1);
@@ -801,6 +825,7 @@ using System.Windows.Forms;
                     throw new Exception("Not Opend Device.");
 
                 m_ReadString.Remove(0, m_ReadString.Length);
+                m_WaitDone.Reset();
                 m_LastError = string.Empty;
                 string cmd = string.Format("{0} {1} {2}\r\n", Cmd, param1.ToString("X"), param2.ToString("X"));
                 m_SerialPort.Write(cmd);
@@ -832,6 +857,7 @@ using System.Windows.Forms;
                     throw new Exception("Not Opend Device.");
 
                 m_ReadString.Remove(0, m_ReadString.Length);
+                m_WaitDone.Reset();
                 m_LastError = string.Empty;
 
                 string cmd = Cmd + "\r\n";
@@ -861,6 +887,7 @@ using System.Windows.Forms;
                     throw new Exception("Not Opend Device.");
 
                 m_ReadString.Remove(0, m_ReadString.Length);
+                m_WaitDone.Reset();
                 m_LastError = string.Empty;
 
                 string cmd = Cmd + "\r\n";
@@ -895,6 +922,7 @@ using System.Windows.Forms;
                     throw new Exception("Not Opend Device.");
 
                 m_ReadString.Remove(0, m_ReadString.Length);
+                m_WaitDone.Reset();
                 m_LastError = string.Empty;
                 // The argument is formatted in decimal here, although the reply is parsed as hex.
                 string cmd = string.Format("{0} {1}\r\n", Cmd, param1);
