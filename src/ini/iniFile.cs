@@ -34,8 +34,8 @@ namespace ini
 
         public string iniRead(string _Section, string _Key)
         {
-            // Sized by GetPrivateProfileString through the 200 passed as the buffer length.
-            StringBuilder sb = new StringBuilder();
+            // Holds the 200 characters passed to GetPrivateProfileString as the buffer length.
+            StringBuilder sb = new StringBuilder(200);
             // The text "값이 없다" comes back when the key is missing, and the value is cut to 199
             // characters by the buffer size.
             GetPrivateProfileString(_Section, _Key, "값이 없다", sb, 200, iniPath);

@@ -127,13 +127,9 @@ namespace Inspector.Controler
                 var data = e.Data.GetData(DATA_FORMAT);
                 featureList.RemoveAt(dragIndex);
 
-                // Removing the dragged item moves every later item up by one, so a drop target
-                // after it must move back one. Example: drag index 1 onto index 4 gives insert
-                // index 3, which lands it where item 4 was.
-                if (dragIndex < dropIndex && listViewItem != null)
-                {
-                    dropIndex--;
-                }
+                // The dragged item takes the drop target's index, so the target moves one step
+                // towards where the item was. Example: drag index 1 onto index 4 inserts it at
+                // index 4, after item 4, which lands it where item 4 was.
                 featureList.Insert(dropIndex, data.ToString());
 
                 CollectionViewSource.GetDefaultView(featureList).Refresh();
@@ -177,10 +173,6 @@ namespace Inspector.Controler
 
                 modelList.RemoveAt(dragIndex);
 
-                if (dragIndex < dropIndex && listViewItem != null)
-                {
-                    dropIndex--;
-                }
                 // Keeps the first model at index 0 by placing a drop aimed there at index 1
                 // instead.
                 if (dropIndex == 0)

@@ -18,11 +18,11 @@ namespace Inspector.Controler
         string[] textArr;
         public WindowViewControler()
         {
-            // With one monitor no field is set, so ChangeWindow then fails on textArr and the Show
-            // methods place windows using empty rectangles.
+            // With one monitor the rectangles stay empty, so the Show methods place windows using
+            // empty rectangles.
+            this.txtFilePath = FilePath.windowChangetxtPath;
             if (System.Windows.Forms.Screen.AllScreens.Length > 1)
             {
-                this.txtFilePath = FilePath.windowChangetxtPath;
                 this.secondaryScreenRectangleMain = System.Windows.Forms.Screen.AllScreens[0].WorkingArea;
                 this.secondaryScreenRectangleSub = System.Windows.Forms.Screen.AllScreens[1].WorkingArea;
 
@@ -72,6 +72,9 @@ namespace Inspector.Controler
             this.secondaryScreenRectangleMain = this.secondaryScreenRectangleSub;
             this.secondaryScreenRectangleSub = tmp;
 
+            // No file, or an empty one, means the first layout ("text>1").
+            if (textArr == null)
+                textArr = new[] { "text", "1" };
             if(textArr[1].Trim() == "1")
                 textArr[1] = "-1";
             else
