@@ -272,11 +272,13 @@ namespace Inspector.Controler
                 // m_IsOpen stays false.
                 if (Path == "") return;
                 ReportResults = new List<InspectionResult>();
-                var excelPackage = new ExcelPackage(new MemoryStream(File.ReadAllBytes(Path)));
-                this.m_excelPackageNew = new ExcelPackage();
-                foreach (var workSheet in excelPackage.Workbook.Worksheets)
+                using (var excelPackage = new ExcelPackage(new MemoryStream(File.ReadAllBytes(Path))))
                 {
-                    this.m_excelPackageNew.Workbook.Worksheets.Add(workSheet.Name, workSheet);
+                    this.m_excelPackageNew = new ExcelPackage();
+                    foreach (var workSheet in excelPackage.Workbook.Worksheets)
+                    {
+                        this.m_excelPackageNew.Workbook.Worksheets.Add(workSheet.Name, workSheet);
+                    }
                 }
                 // Set only after all sheets are copied; if loading throws, Save later does
                 // nothing.

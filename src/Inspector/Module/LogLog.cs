@@ -56,11 +56,11 @@ namespace Inspector.Module
 
         public static void Info(string msg)
         {
-            // Info writes nothing, not even to the file, unless LogUpdateEvent has a subscriber.
-            // Error always writes.
+            // Info always writes to log4net, as Error does; the log view is kept only while
+            // LogUpdateEvent has a subscriber.
+            log.Info(msg);
             if (LogUpdateEvent != null)
             {
-                log.Info(msg);
                 // logView keeps growing until ResetLogView clears it.
                 logView = logView + msg + "\r\n";
                 logViewLast = msg;
