@@ -294,7 +294,9 @@ namespace ImageProcess
         {
             try
             {
-                int SkipLeft = option.SkipLeft;
+                // The window starts one column before the tested pixel, so the first unskipped
+                // column SkipLeft is tested too; with no skip, column 0 is the corner's.
+                int SkipLeft = Math.Max(option.SkipLeft - 1, 0);
                 int SkipRight;
                 // SkipRight is raised to at least 1 so the window, whose right column is i+2,
                 // stays inside the row.
@@ -310,7 +312,7 @@ namespace ImageProcess
 
                 // The pixel tested is i+1, the middle column of the window. For example, with
                 // width 8, SkipLeft 0 and SkipRight 1, i runs 0..5 and the tested x runs 1..6,
-                // leaving the corner columns to the corner checks.
+                // leaving the corner columns to the corner checks; with SkipLeft 2 it runs 2..6.
                 for (int i = SkipLeft; i < width - 1 - (SkipRight); i++)
                 {
                     int _x = i + 1;
@@ -372,7 +374,8 @@ namespace ImageProcess
         {
             try
             {
-                int SkipLeft = option.SkipLeft;
+                // As on the top side, the first unskipped column SkipLeft is tested too.
+                int SkipLeft = Math.Max(option.SkipLeft - 1, 0);
                 int SkipRight;
 
                 if (option.SkipRight <= 1)
@@ -445,10 +448,11 @@ namespace ImageProcess
         {
             try
             {
-                int SkipTop = option.SkipTop;
+                // The window starts one row before the tested pixel, so the first unskipped row
+                // SkipTop is tested too; with no skip, row 0 is the corner's.
+                int SkipTop = Math.Max(option.SkipTop - 1, 0);
                 int SkipBottom;
-                // SkipBottom is raised to at least 1 so row i+2 stays inside the image. SkipTop is
-                // used as given, which is valid because the first window row is i itself.
+                // SkipBottom is raised to at least 1 so row i+2 stays inside the image.
                 if (option.SkipBottom <= 1)
                 {
                     SkipBottom = 1;

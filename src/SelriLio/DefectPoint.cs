@@ -17,9 +17,9 @@ namespace SelriLio
         }
 
         /// <summary>
-        /// Two points are equal when both coordinates match.
+        /// Two points are equal when both coordinates match; null or another type is not equal.
         /// </summary>
-        public override Boolean Equals(Object obj) => (this.x == ((DefectPoint)obj).x && this.y == ((DefectPoint)obj).y);
+        public override Boolean Equals(Object obj) => obj is DefectPoint point && this.x == point.x && this.y == point.y;
 
         public override int GetHashCode()
         {

@@ -115,6 +115,27 @@ namespace MO3Inspector.Tests
             Assert.Equal(2, defects.Count);
         }
 
+        [Fact]
+        public void FirstUnskippedBorderPixelsAreChecked()
+        {
+            const int width = 16, height = 12;
+            Assert.Contains(new SelriLio.DefectPoint(2, 0), MonoDefects(width, height, 0, 0, 2, new Point(2, 0)));
+            Assert.Contains(new SelriLio.DefectPoint(2, height - 1), MonoDefects(width, height, 0, 0, 2, new Point(2, height - 1)));
+            Assert.Contains(new SelriLio.DefectPoint(0, 2), MonoDefects(width, height, 2, 0, 0, new Point(0, 2)));
+        }
+
+        private static System.Collections.Generic.List<SelriLio.DefectPoint> MonoDefects(int width, int height, int skipTop, int skipBottom, int skipLeft, Point whitePixel)
+        {
+            byte[] pixels = new byte[width * height];
+            for (int i = 0; i < pixels.Length; i++)
+                pixels[i] = 100;
+            pixels[whitePixel.Y * width + whitePixel.X] = 250;
+            var option = new ImageProcess.DEFECT_OPTION(skipTop, skipBottom, skipLeft, 0, -30.0, 30.0, 0.75, 1.25, ImageProcess.ColorOption.Mono);
+            var points = ImageProcess.ImageProcess.CalcMonoCornerAndSideDefects(pixels, option, width, height, width, ImageProcess.BlackOrWhite.White);
+            points.AddRange(ImageProcess.ImageProcess.CalcMonoCenterDefects(pixels, option, width, height, width, ImageProcess.BlackOrWhite.White));
+            return points;
+        }
+
         private static Bitmap GreyBitmap(int width, int height, params Point[] whitePixels)
         {
             var bitmap = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
