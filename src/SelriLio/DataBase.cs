@@ -1180,17 +1180,16 @@ FROM " + table.ToString() + "\n");
                     strCmdLine = "WHERE (";
                     cmdline.Remove(cmdline.ToString().Length - strOperator.Length, strOperator.Length);
                     // dtDate is stored as varchar, so the range works by string comparison. The
-                    // bounds use the date-only format, which means End "2024.01.31" sorts before
-                    // "2024.01.31 08:00:00", and rows from the end day are left out whenever
-                    // dtDate holds a time. The parentheses keep an " or " chain from escaping the
+                    // upper bound is the day after End, so End "2024.01.31" keeps
+                    // "2024.01.31 08:00:00". The parentheses keep an " or " chain from escaping the
                     // date condition.
-                    string sql = string.Format(") and dtDate >= '{0}' and dtDate <= '{1}'", Start.ToString("yyyy.MM.dd"), End.ToString("yyyy.MM.dd"));
+                    string sql = string.Format(") and dtDate >= '{0}' and dtDate < '{1}'", Start.ToString("yyyy.MM.dd"), End.AddDays(1).ToString("yyyy.MM.dd"));
                     cmdline.Append(sql);
                 }
                 else
                 {
                     strCmdLine = "WHERE ";
-                    string sql = string.Format("dtDate >= '{0}' and dtDate <= '{1}'", Start.ToString("yyyy.MM.dd"), End.ToString("yyyy.MM.dd"));
+                    string sql = string.Format("dtDate >= '{0}' and dtDate < '{1}'", Start.ToString("yyyy.MM.dd"), End.AddDays(1).ToString("yyyy.MM.dd"));
                     cmdline.Append(sql);
                 }
 
@@ -1550,13 +1549,13 @@ FROM " + table.ToString() + "\n");
                 {
                     strCmdLine = "WHERE (";
                     cmdline.Remove(cmdline.ToString().Length - strOperator.Length, strOperator.Length);
-                    string sql = string.Format(") and dtDate >= '{0}' and dtDate <= '{1}'", Start.ToString("yyyy.MM.dd"), End.ToString("yyyy.MM.dd"));
+                    string sql = string.Format(") and dtDate >= '{0}' and dtDate < '{1}'", Start.ToString("yyyy.MM.dd"), End.AddDays(1).ToString("yyyy.MM.dd"));
                     cmdline.Append(sql);
                 }
                 else
                 {
                     strCmdLine = "WHERE ";
-                    string sql = string.Format("dtDate >= '{0}' and dtDate <= '{1}'", Start.ToString("yyyy.MM.dd"), End.ToString("yyyy.MM.dd"));
+                    string sql = string.Format("dtDate >= '{0}' and dtDate < '{1}'", Start.ToString("yyyy.MM.dd"), End.AddDays(1).ToString("yyyy.MM.dd"));
                     cmdline.Append(sql);
                 }
 
@@ -1755,9 +1754,8 @@ FROM " + table.ToString() + "\n");
                     strCmdLine = "WHERE (";
                     cmdline.Remove(cmdline.ToString().Length - strOperator.Length, strOperator.Length);
                     // The date condition is always combined with and, outside the parentheses. As
-                    // in the searches, a date-only End leaves out timestamped rows from the last
-                    // day.
-                    string sql = string.Format(") and dtDate >= '{0}' and dtDate <= '{1}'", Start.ToString("yyyy.MM.dd"), End.ToString("yyyy.MM.dd"));
+                    // in the searches, rows of the whole End day are in the range.
+                    string sql = string.Format(") and dtDate >= '{0}' and dtDate < '{1}'", Start.ToString("yyyy.MM.dd"), End.AddDays(1).ToString("yyyy.MM.dd"));
                     cmdline.Append(sql);
                 }
                 else
@@ -1765,7 +1763,7 @@ FROM " + table.ToString() + "\n");
                     // With no field filters, every row whose dtDate falls in the string range is
                     // deleted.
                     strCmdLine = "WHERE ";
-                    string sql = string.Format("dtDate >= '{0}' and dtDate <= '{1}'", Start.ToString("yyyy.MM.dd"), End.ToString("yyyy.MM.dd"));
+                    string sql = string.Format("dtDate >= '{0}' and dtDate < '{1}'", Start.ToString("yyyy.MM.dd"), End.AddDays(1).ToString("yyyy.MM.dd"));
                     cmdline.Append(sql);
                 }
 

@@ -26,7 +26,8 @@ namespace SelriLio
             try
             {
 
-                DefectMarker.GetMarkedColorBitmap(bitmap, defectList).Save(string.Format(SaveBitmapName + ".bmp"));
+                using (Bitmap marked = DefectMarker.GetMarkedColorBitmap(bitmap, defectList))
+                    marked.Save(SaveBitmapName + ".bmp");
             }
             catch (Exception e)
             {

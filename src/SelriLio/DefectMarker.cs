@@ -40,7 +40,7 @@ namespace SelriLio
         /// <param name="diameter"></param>
         private static void DrawCircleOnBitmap(Bitmap bitmap, List<DefectPoint> DefectList, float diameter = 4.0f)
         {
-            Pen pen = new Pen(Color.Red);
+            using (Pen pen = new Pen(Color.Red))
             foreach (var item in DefectList)
             {
                 using (Graphics pg = Graphics.FromImage(bitmap))

@@ -84,16 +84,16 @@ namespace SelriLio
                     string appPath = Environment.CurrentDirectory;
                     string xmlName = "DBLocalNew.xml";
 
-                    XmlReader xmlReader = XmlReader.Create(Path.Combine(appPath, xmlName), new XmlReaderSettings());
-                    DataTable dt = new DataTable();
-                    dt.ReadXml(xmlReader);
-                    m_DBTables[DBTable.MEDITMO3NEW] = dt;
-                    m_DBTables[DBTable.MEDITMO3NEW].PrimaryKey = new DataColumn[]
+                    using (XmlReader xmlReader = XmlReader.Create(Path.Combine(appPath, xmlName), new XmlReaderSettings()))
                     {
-                        m_DBTables[DBTable.MEDITMO3NEW].Columns[2] // sMainSN
-                    };
-
-                    xmlReader.Close();
+                        DataTable dt = new DataTable();
+                        dt.ReadXml(xmlReader);
+                        m_DBTables[DBTable.MEDITMO3NEW] = dt;
+                        m_DBTables[DBTable.MEDITMO3NEW].PrimaryKey = new DataColumn[]
+                        {
+                            m_DBTables[DBTable.MEDITMO3NEW].Columns[2] // sMainSN
+                        };
+                    }
                     #endregion
                 }
 
@@ -375,7 +375,7 @@ namespace SelriLio
             {
                 if (IsOffline)
                 {
-                    return AccurateSearchData(m_DBTables[table], SearchOperator.and, list);
+                    return AccurateSearchData(m_DBTables[table], Operator, list);
                 }
                 else
                 {
@@ -394,7 +394,7 @@ namespace SelriLio
             {
                 if (IsOffline)
                 {
-                    return AccurateSearchDataOnTimeRange(m_DBTables[table], SearchOperator.and, Start, End, list);
+                    return AccurateSearchDataOnTimeRange(m_DBTables[table], Operator, Start, End, list);
                 }
                 else
                 {
@@ -693,13 +693,16 @@ namespace SelriLio
                     //마지막 and나 or를 없앰
                     parsingSb.Remove(parsingSb.ToString().Length - oper.Length, oper.Length);
 
-                    string dateCond = $" and [dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] <= '{End.ToString("yyyy.MM.dd")}'";
+                    // The parentheses keep an " or " chain from escaping the date condition, and the
+                    // day after End as the bound keeps the rows stamped on the End day.
+                    parsingSb.Insert(0, "(");
+                    string dateCond = $") and [dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] < '{End.AddDays(1).ToString("yyyy.MM.dd")}'";
 
                     parsingSb.Append(dateCond);
                 }
                 else
                 {
-                    string dateCond = $"[dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] <= '{End.ToString("yyyy.MM.dd")}'";
+                    string dateCond = $"[dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] < '{End.AddDays(1).ToString("yyyy.MM.dd")}'";
 
                     parsingSb.Append(dateCond);
                 }
@@ -808,13 +811,16 @@ namespace SelriLio
                     //마지막 and나 or를 없앰
                     parsingSb.Remove(parsingSb.ToString().Length - oper.Length, oper.Length);
 
-                    string dateCond = $" and [dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] <= '{End.ToString("yyyy.MM.dd")}'";
+                    // The parentheses keep an " or " chain from escaping the date condition, and the
+                    // day after End as the bound keeps the rows stamped on the End day.
+                    parsingSb.Insert(0, "(");
+                    string dateCond = $") and [dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] < '{End.AddDays(1).ToString("yyyy.MM.dd")}'";
 
                     parsingSb.Append(dateCond);
                 }
                 else
                 {
-                    string dateCond = $"[dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] <= '{End.ToString("yyyy.MM.dd")}'";
+                    string dateCond = $"[dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] < '{End.AddDays(1).ToString("yyyy.MM.dd")}'";
 
                     parsingSb.Append(dateCond);
                 }
@@ -1031,6 +1037,7 @@ namespace SelriLio
                         sb.Append(", ");
                     }
                     sb.Remove(sb.ToString().Length - 2, 2);
+                    throw new Exception(sb.ToString());
                 }
                 else
                 {
@@ -1079,13 +1086,16 @@ namespace SelriLio
                     //마지막 and나 or를 없앰
                     parsingSb.Remove(parsingSb.ToString().Length - oper.Length, oper.Length);
 
-                    string dateCond = $" and [dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] <= '{End.ToString("yyyy.MM.dd")}'";
+                    // The parentheses keep an " or " chain from escaping the date condition, and the
+                    // day after End as the bound keeps the rows stamped on the End day.
+                    parsingSb.Insert(0, "(");
+                    string dateCond = $") and [dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] < '{End.AddDays(1).ToString("yyyy.MM.dd")}'";
 
                     parsingSb.Append(dateCond);
                 }
                 else
                 {
-                    string dateCond = $"[dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] <= '{End.ToString("yyyy.MM.dd")}'";
+                    string dateCond = $"[dtDate] >= '{Start.ToString("yyyy.MM.dd")}' and [dtDate] < '{End.AddDays(1).ToString("yyyy.MM.dd")}'";
 
                     parsingSb.Append(dateCond);
                 }
@@ -1108,6 +1118,7 @@ namespace SelriLio
                         sb.Append(", ");
                     }
                     sb.Remove(sb.ToString().Length - 2, 2);
+                    throw new Exception(sb.ToString());
                 }
                 else
                 {

@@ -59,9 +59,15 @@ namespace MO3Inspector.Tests
             var text = new object[73];
             text[(int)DataBase.MEDITMO3Column.sMainSN] = "0099";
             Assert.Equal(2, db.Search(DBTable.MEDITMO3NEW, SearchOperator.or, text).Rows.Count);
+            var day = new DateTime(2026, 12, 13);
+            Assert.Equal(2, db.SearchDataOnTimeRange(DBTable.MEDITMO3NEW, SearchOperator.and, day, day, text).Rows.Count);
 
             db.DeleteDataWithQuery(DBTable.MEDITMO3NEW, "sMainSN = '24580099123'");
             Assert.Single(db.Search(DBTable.MEDITMO3NEW, SearchOperator.or, text).Rows);
+            var last = new object[73];
+            last[(int)DataBase.MEDITMO3Column.sMainSN] = "24580099200";
+            db.DeleteDataOnTimeRange(DBTable.MEDITMO3NEW, SearchOperator.and, day, day, last);
+            Assert.Empty(db.Search(DBTable.MEDITMO3NEW, SearchOperator.or, text).Rows);
             db.DeleteDataWithQuery(DBTable.MEDITMO3NEW, "sMainSN LIKE '24580099%'");
         }
 
