@@ -646,7 +646,8 @@ namespace SelriLio
 
                 if (selectedRows.Length < 1)
                 {
-                    return null;
+                    // An empty table with the same columns, as the online search returns.
+                    return table.Clone();
                 }
 
                 DataTable newTable = selectedRows.CopyToDataTable();
@@ -710,7 +711,8 @@ namespace SelriLio
 
                 if (selectedRows.Length < 1)
                 {
-                    return null;
+                    // An empty table with the same columns, as the online search returns.
+                    return table.Clone();
                 }
 
                 DataTable newTable = selectedRows.CopyToDataTable();
@@ -763,7 +765,8 @@ namespace SelriLio
 
                 if (selectedRows.Length < 1)
                 {
-                    return null;
+                    // An empty table with the same columns, as the online search returns.
+                    return table.Clone();
                 }
 
                 DataTable newTable = selectedRows.CopyToDataTable();
@@ -828,7 +831,8 @@ namespace SelriLio
 
                 if (selectedRows.Length < 1)
                 {
-                    return null;
+                    // An empty table with the same columns, as the online search returns.
+                    return table.Clone();
                 }
 
                 DataTable newTable = selectedRows.CopyToDataTable();
@@ -866,7 +870,8 @@ namespace SelriLio
 
                 if (selectedRows.Length < 1)
                 {
-                    return null;
+                    // An empty table with the same columns, as the online search returns.
+                    return table.Clone();
                 }
 
                 DataTable newTable = selectedRows.CopyToDataTable();
@@ -904,7 +909,8 @@ namespace SelriLio
 
                 if (selectedRows.Length < 1)
                 {
-                    return null;
+                    // An empty table with the same columns, as the online search returns.
+                    return table.Clone();
                 }
 
                 DataTable newTable = selectedRows.CopyToDataTable();
@@ -942,7 +948,8 @@ namespace SelriLio
 
                 if (selectedRows.Length < 1)
                 {
-                    return null;
+                    // An empty table with the same columns, as the online search returns.
+                    return table.Clone();
                 }
 
                 DataTable newTable = selectedRows.CopyToDataTable();
