@@ -78,6 +78,7 @@ namespace MO3Inspector.ViewModel
                         MemoryStream ms = new MemoryStream();
 
                         bm.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+                        bm.Dispose();
 
                         ms.Seek(0, SeekOrigin.Begin);
                         BitmapImage bi = new BitmapImage();

@@ -2248,12 +2248,16 @@ namespace MO3Inspector.ViewModel
                 PeripheralConnect();
                 CamSerialPortConnect();
                 GetDeviceInfo();
-                CamSerialPortDisconnect();
-                PeripheralDisConnect();
             }
             catch (Exception ex)
             {
                 System.Windows.MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                CamSerialPortDisconnect();
+                PeripheralDisConnect();
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             }
         }
         public bool CanExcute_CameraInfoCheck(object obj)
@@ -2433,9 +2437,6 @@ namespace MO3Inspector.ViewModel
                 SaveLightCheckLog();
 
                 m_Jig.SetLightEnable(0, 0, 1, 1);
-
-
-                CamSerialPortDisconnect();
             }
             catch (Exception ex)
             {
@@ -2443,6 +2444,7 @@ namespace MO3Inspector.ViewModel
             }
             finally
             {
+                CamSerialPortDisconnect();
                 CameraControl.CloseCameraAndFreeLibrary();
                 PeripheralDisConnect();
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
@@ -5033,6 +5035,11 @@ namespace MO3Inspector.ViewModel
                 AcqStart(false);
                 Bitmap inspectedImage = CameraControl.GrabBitmap();
                 AcqStop();
+                if (inspectedImage == null)
+                {
+                    LogLog.Info("영상 데이터 손실.");
+                    return;
+                }
                 Bitmap sensor1Image = CameraControl.ROI(inspectedImage, 0, 0, inspectedImage.Width / 2, inspectedImage.Height);
                 Bitmap sensor2Image = CameraControl.ROI(inspectedImage, inspectedImage.Width / 2, 0, inspectedImage.Width / 2, inspectedImage.Height);
                 Light2Sensor1 = CameraControl.CalcAverage(sensor1Image);
@@ -5246,7 +5253,10 @@ namespace MO3Inspector.ViewModel
                 LD.Connect();
 
 
-                IsExist(Result, LD);
+                // With the cover option on, a unit stored before with the same serials is stored
+                // again, so only other duplicates are refused here.
+                if (GetIsReportCoverOK() != 1 || !IsUsedSN(LD, Result))
+                    IsExist(Result, LD);
                 //중복된 SN 이 있는지 확인
 
                 //이미 존재하는 SN 인지 확인
@@ -5360,7 +5370,8 @@ namespace MO3Inspector.ViewModel
                     return "FAIL";
                 var datas = InspResults.FindAll(x => x.Name == InspName);
 
-                string _strBright = "     OK      " + datas.Find(x => x.Sensor == "Sensor1").Value + "/ " + datas.Find(x => x.Sensor == "Sensor2").Value;
+                // An inspection missing from the model's list leaves its values empty.
+                string _strBright = "     OK      " + datas.Find(x => x.Sensor == "Sensor1")?.Value + "/ " + datas.Find(x => x.Sensor == "Sensor2")?.Value;
                 return _strBright;
             }
             catch (Exception)
@@ -5373,39 +5384,41 @@ namespace MO3Inspector.ViewModel
         {
             try
             {
+                // A serial that is not written is empty and matches every row, so it is not
+                // counted as a duplicate.
                 StringBuilder duplicateSN = new StringBuilder();
                 var searchParam = LD.GetSearchParam(Result.SN.Main, DBTable.MEDITMO3NEW, "sMainSN");
 
                 var OneTypeSnResult = LD.Search(DBTable.MEDITMO3NEW, SearchOperator.or, searchParam);
-                if (OneTypeSnResult.Rows.Count > 0)
+                if (OneTypeSnResult.Rows.Count > 0 && Result.SN.Main != "")
                 {
                     duplicateSN.AppendLine(Result.SN.Main);
                 }
                 searchParam = LD.GetSearchParam(Result.SN.Sensor1, DBTable.MEDITMO3NEW, "sSensor1SN");
 
                 OneTypeSnResult = LD.Search(DBTable.MEDITMO3NEW, SearchOperator.or, searchParam);
-                if (OneTypeSnResult.Rows.Count > 0)
+                if (OneTypeSnResult.Rows.Count > 0 && Result.SN.Sensor1 != "")
                 {
                     duplicateSN.AppendLine(Result.SN.Sensor1);
                 }
                 searchParam = LD.GetSearchParam(Result.SN.Sensor2, DBTable.MEDITMO3NEW, "sSensor2SN");
 
                 OneTypeSnResult = LD.Search(DBTable.MEDITMO3NEW, SearchOperator.or, searchParam);
-                if (OneTypeSnResult.Rows.Count > 0)
+                if (OneTypeSnResult.Rows.Count > 0 && Result.SN.Sensor2 != "")
                 {
                     duplicateSN.AppendLine(Result.SN.Sensor2);
                 }
                 searchParam = LD.GetSearchParam(Result.SN.FPCBRSN, DBTable.MEDITMO3NEW, "sFPCBRSN");
 
                 OneTypeSnResult = LD.Search(DBTable.MEDITMO3NEW, SearchOperator.or, searchParam);
-                if (OneTypeSnResult.Rows.Count > 0)
+                if (OneTypeSnResult.Rows.Count > 0 && Result.SN.FPCBRSN != "")
                 {
                     duplicateSN.AppendLine(Result.SN.FPCBRSN);
                 }
                 searchParam = LD.GetSearchParam(Result.SN.FPCBLSN, DBTable.MEDITMO3NEW, "sFPCBLSN");
 
                 OneTypeSnResult = LD.Search(DBTable.MEDITMO3NEW, SearchOperator.or, searchParam);
-                if (OneTypeSnResult.Rows.Count > 0)
+                if (OneTypeSnResult.Rows.Count > 0 && Result.SN.FPCBLSN != "")
                 {
                     duplicateSN.AppendLine(Result.SN.FPCBLSN);
                 }

@@ -43,6 +43,7 @@ namespace MO3Inspector.ViewModel
         public string m_SearchState;
         private string mainQuentity = "0";
         private string sensorQuentity = "0";
+        private int sensorRecordCount = 0;
         private string FPCBLQuentity = "0";
         private string FPCBRQuentity = "0";
 
@@ -1957,6 +1958,7 @@ namespace MO3Inspector.ViewModel
                 if (IsReportWriteSensor1 || IsReportWriteSensor2)
                 {
                     sensorQuentity = GetSensorQuantity(Results).ToString();
+                    sensorRecordCount = GetSensorResults(Results).Count;
 
                     ExcelWorksheet worksheet = report.m_excelPackageNew.Workbook.Worksheets.First();
 
@@ -2770,10 +2772,9 @@ namespace MO3Inspector.ViewModel
                 // report flag is off leaves the value from an earlier Apply in this view model, or
                 // the initial "0".
                 int m = Convert.ToInt32(mainQuentity);
-                // Sensor count is halved because each record holds up to two sensor serials. For
-                // example, 30 records with both sensors count 60, which becomes 30 pages' worth of
-                // columns.
-                int s = Convert.ToInt32(sensorQuentity) / 2;
+                // Records with a sensor serial, not sensors: each record column holds up to two
+                // sensor serials, so 41 records with one Sensor2 missing still need 41 columns.
+                int s = sensorRecordCount;
                 int fl = Convert.ToInt32(FPCBLQuentity);
                 int fr = Convert.ToInt32(FPCBRQuentity);
 

@@ -153,6 +153,11 @@ namespace MO3Inspector.ViewModel
             }
             catch (Exception ex)
             {
+                // A failed write or read-back leaves the port closed and the camera off, as a
+                // good one does.
+                mainViewModel.CamSerialPortDisconnect();
+                if (mainViewModel.m_Jig.IsOpen())
+                    mainViewModel.m_Jig.SetCamPower(0, 0);
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
             finally

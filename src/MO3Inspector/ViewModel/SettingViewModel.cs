@@ -365,8 +365,8 @@ namespace MO3Inspector.ViewModel
         //</summary>
         internal void SearchModel()
         {
-            // If no name matches, i ends equal to Count, which ModelListChange treats as past the
-            // end.
+            // If no name matches, i ends equal to Count and no model is chosen (-1), so save and
+            // remove ask for one.
             int i = 0;
             foreach (ModelList list in ModelList)
             {
@@ -377,7 +377,7 @@ namespace MO3Inspector.ViewModel
                 i++;
             }
 
-            selectedModelIndex = i;
+            selectedModelIndex = i < ModelList.Count ? i : -1;
             ModelListSelectedIndex = selectedModelIndex;
         }
 
