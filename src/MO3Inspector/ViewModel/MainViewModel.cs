@@ -5255,12 +5255,13 @@ namespace MO3Inspector.ViewModel
 
                 // With the cover option on, a unit stored before with the same serials is stored
                 // again, so only other duplicates are refused here.
-                if (GetIsReportCoverOK() != 1 || !IsUsedSN(LD, Result))
+                bool isUsedSN = IsUsedSN(LD, Result);
+                if (GetIsReportCoverOK() != 1 || !isUsedSN)
                     IsExist(Result, LD);
                 //중복된 SN 이 있는지 확인
 
                 //이미 존재하는 SN 인지 확인
-                if (IsUsedSN(LD, Result) && GetIsReportCoverOK() != 1)
+                if (isUsedSN && GetIsReportCoverOK() != 1)
                 {
                     throw new Exception(Result.SN.Main + " : " + "이미 존재하는 S/N 입니다. 데이터 베이스에 추가되지 않습니다.");
                 }
