@@ -17,27 +17,27 @@ namespace MO3Inspector
         /// The entered text is handed to SettingWindow before the field is cleared. An empty string
         /// is passed on as is.
         /// </summary>
-        private void BtnClear_Click(object sender, RoutedEventArgs e)
+        private void BtnOK_Click(object sender, RoutedEventArgs e)
         {
-            (Application.Current as App).SettingWindow.GetStrWindowClose(var.Text);
-            var.Text = "";
+            (Application.Current as App).SettingWindow.GetStrWindowClose(ModelNameTextBox.Text);
+            ModelNameTextBox.Text = "";
             Hide();
         }
 
-        private void BtnCancelClick_Click(object sender, RoutedEventArgs e)
+        private void BtnCancel_Click(object sender, RoutedEventArgs e)
         {
-            var.Text = "";
+            ModelNameTextBox.Text = "";
             Hide();
         }
 
         /// <summary>
         /// Return confirms, the same as the OK button. The null arguments are not used.
         /// </summary>
-        private void var_KeyDown(object sender, KeyEventArgs e)
+        private void ModelNameTextBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Return)
             {
-                BtnClear_Click(null, null);
+                BtnOK_Click(null, null);
             }
         }
     }

@@ -40,31 +40,30 @@ namespace MO3Inspector
         }
 
         /// <summary>
-        /// The integer passed to Do selects the action. Each button here passes a fixed code from 0
-        /// to 5, so the codes and the view model's handling must stay in step.
+        /// The code passed to Do selects the action; MainViewModel's DIRECT_ codes name them.
         /// </summary>
         private void BtnInitCamera_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(0);
+            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_INIT);
         }
 
         private void BtnAcqStart_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(1);
+            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_ACQSTART);
         }
 
         private void BtnAcqStop_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(2);
+            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_ACQSTOP);
         }
 
         private void BtnGrab_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(3);
+            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_GRAB);
         }
         private void BtnLoadDefault_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(4);
+            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_DEFAULTSET);
         }
 
         /// <summary>
@@ -98,7 +97,7 @@ namespace MO3Inspector
 
         private void BtnCloseCamera_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(5);
+            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_CLOSE);
 
         }
 

@@ -13,8 +13,7 @@ namespace MO3Inspector
             InitializeComponent();
             // The view model gets this window so it can act on its owner. It is reached only
             // through DataContext.
-            MinMaxSettingWindowViewModel MinMaxSettingWindowViewModel = new MinMaxSettingWindowViewModel(this);
-            this.DataContext = MinMaxSettingWindowViewModel;
+            this.DataContext = new MinMaxSettingWindowViewModel(this);
         }
     }
 }

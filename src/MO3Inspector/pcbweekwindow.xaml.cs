@@ -12,8 +12,7 @@ namespace MO3Inspector
             InitializeComponent();
             // The view model is given the window it belongs to, and it is reached only through
             // DataContext.
-            PCBWeekViewModel PCBWeekViewModel = new PCBWeekViewModel(this);
-            this.DataContext = PCBWeekViewModel;
+            this.DataContext = new PCBWeekViewModel(this);
         }
     }
 }

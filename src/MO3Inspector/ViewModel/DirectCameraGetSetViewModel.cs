@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using CameraPropertyEventArgs = global::PropertyChangedEventArgsCache;
 
 namespace MO3Inspector.ViewModel
 {
@@ -42,7 +41,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.getFormat = value;
-                this.OnPropertyChanged(CameraPropertyEventArgs.GetFormat);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.GetFormat);
             }
         }
         public string GetWhat
@@ -55,7 +54,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.getWhat = value;
-                this.OnPropertyChanged(CameraPropertyEventArgs.GetWhat);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.GetWhat);
             }
         }
         public string GetValue
@@ -68,7 +67,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.getValue = value;
-                this.OnPropertyChanged(CameraPropertyEventArgs.GetValue);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.GetValue);
             }
         }
         public string SetFormat
@@ -81,7 +80,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.setFormat = value;
-                this.OnPropertyChanged(CameraPropertyEventArgs.SetFormat);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.SetFormat);
             }
         }
         public string SetWhat
@@ -94,7 +93,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.setWhat = value;
-                this.OnPropertyChanged(CameraPropertyEventArgs.SetWhat);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.SetWhat);
             }
         }
         public string SetValue
@@ -107,7 +106,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.setValue = value;
-                this.OnPropertyChanged(CameraPropertyEventArgs.SetValue);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.SetValue);
             }
         }
         public bool IsInitCamera
@@ -120,7 +119,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.isInitCamera = value;
-                this.OnPropertyChanged(CameraPropertyEventArgs.IsInitCamera);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.IsInitCamera);
             }
         }
         public bool IsCloseCamera
@@ -133,7 +132,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.isCloseCamera = value;
-                this.OnPropertyChanged(CameraPropertyEventArgs.IsCloseCamera);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.IsCloseCamera);
             }
         }
 
@@ -192,17 +191,17 @@ namespace MO3Inspector.ViewModel
                 MessageBox.Show("Error!! --> Format_Set에 1~5 사이의 숫자를 입력해 주세요.");
             }
         }
-        internal void Do(int temp)
+        internal void Do(int command)
         {
             // Any reply other than INITSUCCESS leaves the init flags as they are, so a failed init
             // doesn't mark the camera closed.
-            if (DirectCameraGetSetWindowEvent(temp) == INITSUCCESS)
+            if (DirectCameraGetSetWindowEvent(command) == INITSUCCESS)
             {
                 SetIsInitCamera(true);
             }
-            // Code 5 resets every field and flag, even when the reply matched INITSUCCESS just
+            // Close resets every field and flag, even when the reply matched INITSUCCESS just
             // above.
-            if (temp == 5)
+            if (command == MainViewModel.DIRECT_CLOSE)
             {
                 PropertyReset();
             }

@@ -45,19 +45,12 @@ namespace MO3Inspector.ViewModel
         private const string REVERSE = "Reverse";
         private const string PIXELFORMAT = "PixelFormat";
         private const int DIRECT_CAMERADISPOSE = -1;
-        private const int DIRECT_INIT = 0;
-        private const int DIRECT_ACQSTART = 1;
-        private const int DIRECT_ACQSTOP = 2;
-        private const int DIRECT_GRAB = 3;
-        private const int DIRECT_DEFAULTSET = 4;
-        private const int DIRECT_CLOSE = 5;
-
-        public const int USERFORMAT_INT = 1;
-        public const int USERFORMAT_FLOAT = 2;
-        public const int USERFORMAT_STRING = 3;
-        public const int USERFORMAT_ENUM = 4;
-        public const int USERFORMAT_CMD = 5;
-        public const int USERFORMAT_BOOL = 6;
+        internal const int DIRECT_INIT = 0;
+        internal const int DIRECT_ACQSTART = 1;
+        internal const int DIRECT_ACQSTOP = 2;
+        internal const int DIRECT_GRAB = 3;
+        internal const int DIRECT_DEFAULTSET = 4;
+        internal const int DIRECT_CLOSE = 5;
 
         public struct SN
         {
@@ -3415,22 +3408,22 @@ namespace MO3Inspector.ViewModel
                 throw;
             }
         }
-        private string DirectCameraGetSetEvent(int userFormat, string[] temp)
+        private string DirectCameraGetSetEvent(int userFormat, string[] values)
         {
-            string stringTemp = "";
+            string reply = "";
             try
             {
-                int userFormatCnt = temp.Length;
+                int valueCount = values.Length;
 
                 // No strings: userFormat is the code of a DirectCameraGetSetWindow button.
-                if (userFormatCnt == 0)
+                if (valueCount == 0)
                 {
                     switch (userFormat)
                     {
                         case DIRECT_INIT:
                             CameraControl.CameraInit(GetCamOpenTimeout());
                             CameraControl.SetCamCallback();
-                            stringTemp = "Init";
+                            reply = "Init";
                             break;
                         case DIRECT_ACQSTART:
                             CameraControl.AcqStart();
@@ -3449,16 +3442,15 @@ namespace MO3Inspector.ViewModel
                             break;
                     }
                 }
-                else if (userFormatCnt == 1)
+                else if (valueCount == 1)
                 {
-                    object tempObject = CameraControl.GetUserReg(userFormat, temp[0]);
-                    stringTemp = tempObject.ToString();
+                    reply = CameraControl.GetUserReg(userFormat, values[0]).ToString();
                 }
-                else if (userFormatCnt == 2)
+                else if (valueCount == 2)
                 {
                     // The window sends text: a command takes no value, a bool is parsed.
-                    object setValue = userFormat == USERFORMAT_CMD ? null : userFormat == USERFORMAT_BOOL ? (object)bool.Parse(temp[1]) : temp[1];
-                    CameraControl.SetUserReg(userFormat, temp[0], setValue);
+                    object setValue = userFormat == USERFORMAT_CMD ? null : userFormat == USERFORMAT_BOOL ? (object)bool.Parse(values[1]) : values[1];
+                    CameraControl.SetUserReg(userFormat, values[0], setValue);
                 }
                 else
                 {
@@ -3469,7 +3461,7 @@ namespace MO3Inspector.ViewModel
             {
                 System.Windows.MessageBox.Show("Error --> " + ex.Message);
             }
-            return stringTemp;
+            return reply;
         }
 
         private void CheckSystemTime()

@@ -12,7 +12,6 @@ using System.Windows;
 using Microsoft.Win32;
 using System.Runtime.Remoting.Contexts;
 using System.Windows.Controls;
-using ab = global::PropertyChangedEventArgsCache;
 
 namespace MO3Inspector.ViewModel
 {
@@ -37,7 +36,7 @@ namespace MO3Inspector.ViewModel
                 {
                     // Created lazily on first read so the binding always gets the same command
                     // instance.
-                    this.m_OKButton = new RelayCommand(new Action<object>(this.Excute_OKButton), new Predicate<object>(this.CanExcute_OKButton));
+                    this.m_OKButton = new RelayCommand(this.Excute_OKButton, this.CanExcute_OKButton);
                 }
                 return this.m_OKButton;
             }
@@ -49,7 +48,7 @@ namespace MO3Inspector.ViewModel
                 }
 
                 this.m_OKButton = value;
-                this.NotifyPropertyChanged(ab.OKButton);
+                this.NotifyPropertyChanged(PropertyChangedEventArgsCache.OKButton);
             }
         }
         public void Excute_OKButton(object obj)
@@ -83,7 +82,7 @@ namespace MO3Inspector.ViewModel
             {
                 if (this.m_FAILButton == null)
                 {
-                    this.m_FAILButton = new RelayCommand(new Action<object>(this.Excute_FAILButton), new Predicate<object>(this.CanExcute_FAILButton));
+                    this.m_FAILButton = new RelayCommand(this.Excute_FAILButton, this.CanExcute_FAILButton);
                 }
                 return this.m_FAILButton;
             }
@@ -95,7 +94,7 @@ namespace MO3Inspector.ViewModel
                 }
 
                 this.m_FAILButton = value;
-                this.NotifyPropertyChanged(ab.FAILButton);
+                this.NotifyPropertyChanged(PropertyChangedEventArgsCache.FAILButton);
             }
         }
         public void Excute_FAILButton(object obj)
@@ -135,7 +134,7 @@ namespace MO3Inspector.ViewModel
                 }
 
                 this.m_HFlipCmd = value;
-                this.NotifyPropertyChanged(ab.HFlipCmd);
+                this.NotifyPropertyChanged(PropertyChangedEventArgsCache.HFlipCmd);
 
                 // The camera is driven only after the equality check passes, so rebinding the same
                 // value never reissues SetHFlip; mainViewModel must be assigned before the first
@@ -161,7 +160,7 @@ namespace MO3Inspector.ViewModel
                 }
 
                 this.m_VFlipCmd = value;
-                this.NotifyPropertyChanged(ab.VFlipCmd);
+                this.NotifyPropertyChanged(PropertyChangedEventArgsCache.VFlipCmd);
                 
                 // Same rule as the horizontal flip: mainViewModel must be set first, and repeated
                 // identical values are not sent to the camera.

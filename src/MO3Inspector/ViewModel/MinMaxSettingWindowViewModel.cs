@@ -727,7 +727,7 @@ namespace MO3Inspector.ViewModel
 
         }
 
-        string bs;
+        string m_strPLRev;
         /// <summary>
         /// The revision setters notify both commands, because these fields are written by
         /// PartTypeSave and by iniSave.
@@ -736,49 +736,49 @@ namespace MO3Inspector.ViewModel
         {
             get
             {
-                return bs;
+                return m_strPLRev;
             }
             set
             {
-                if (this.bs == value)
+                if (this.m_strPLRev == value)
                     return;
-                bs = value;
+                m_strPLRev = value;
              
                 OnPropertyChanged(new PropertyChangedEventArgs("PartTypeSave"));
                 OnPropertyChanged(new PropertyChangedEventArgs("SaveAndClose"));
                 OnPropertyChanged(new PropertyChangedEventArgs("strPLRev"));
             }
         }
-        string bt;
+        string m_strPCBRev;
         public string strPCBRev
         {
             get
             {
-                return bt;
+                return m_strPCBRev;
             }
             set
             {
-                if (this.bt == value)
+                if (this.m_strPCBRev == value)
                     return;
-                bt = value;
+                m_strPCBRev = value;
               
                 OnPropertyChanged(new PropertyChangedEventArgs("PartTypeSave"));
                 OnPropertyChanged(new PropertyChangedEventArgs("SaveAndClose"));
                 OnPropertyChanged(new PropertyChangedEventArgs("strPCBRev"));
             }
         }
-        string bu;
+        string m_strHWRev;
         public string strHWRev
         {
             get
             {
-                return bu;
+                return m_strHWRev;
             }
             set
             {
-                if (this.bu == value)
+                if (this.m_strHWRev == value)
                     return;
-                bu = value;
+                m_strHWRev = value;
               
                 OnPropertyChanged(new PropertyChangedEventArgs("PartTypeSave"));
                 OnPropertyChanged(new PropertyChangedEventArgs("SaveAndClose"));

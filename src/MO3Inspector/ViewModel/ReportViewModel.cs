@@ -134,7 +134,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (m_CmdSearchOnSetMainSerialNumber == null)
-                    m_CmdSearchOnSetMainSerialNumber = new RelayCommand(new Action<object>(Excute_CmdSearchOnSetMainSerialNumber), new Predicate<object>(CanExcute_CmdSearchOnSetMainSerialNumber));
+                    m_CmdSearchOnSetMainSerialNumber = new RelayCommand(Excute_CmdSearchOnSetMainSerialNumber, CanExcute_CmdSearchOnSetMainSerialNumber);
                 return m_CmdSearchOnSetMainSerialNumber;
             }
             set
@@ -166,7 +166,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (m_CmdSearchOnMainSerialNumber == null)
-                    m_CmdSearchOnMainSerialNumber = new RelayCommand(new Action<object>(Excute_CmdSearchOnMainSerialNumber), new Predicate<object>(CanExcute_CmdSearchOnMainSerialNumber));
+                    m_CmdSearchOnMainSerialNumber = new RelayCommand(Excute_CmdSearchOnMainSerialNumber, CanExcute_CmdSearchOnMainSerialNumber);
                 return m_CmdSearchOnMainSerialNumber;
             }
             set
@@ -198,7 +198,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (m_CmdSearchOnSensorSerialNumber == null)
-                    m_CmdSearchOnSensorSerialNumber = new RelayCommand(new Action<object>(Excute_CmdSearchOnSensorSerialNumber), new Predicate<object>(CanExcute_CmdSearchOnSensorSerialNumber));
+                    m_CmdSearchOnSensorSerialNumber = new RelayCommand(Excute_CmdSearchOnSensorSerialNumber, CanExcute_CmdSearchOnSensorSerialNumber);
                 return m_CmdSearchOnSensorSerialNumber;
             }
             set
@@ -230,7 +230,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (cmdSearchOnFPCBRSN == null)
-                    cmdSearchOnFPCBRSN = new RelayCommand(new Action<object>(Excute_CmdSearchOnFPCBRSN), new Predicate<object>(CanExcute_CmdSearchOnFPCBRSN));
+                    cmdSearchOnFPCBRSN = new RelayCommand(Excute_CmdSearchOnFPCBRSN, CanExcute_CmdSearchOnFPCBRSN);
                 return cmdSearchOnFPCBRSN;
             }
             set
@@ -262,7 +262,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (cmdSearchOnFPCBLSN == null)
-                    cmdSearchOnFPCBLSN = new RelayCommand(new Action<object>(Excute_CmdSearchOnFPCBLSN), new Predicate<object>(CanExcute_CmdSearchOnFPCBLSN));
+                    cmdSearchOnFPCBLSN = new RelayCommand(Excute_CmdSearchOnFPCBLSN, CanExcute_CmdSearchOnFPCBLSN);
                 return cmdSearchOnFPCBLSN;
             }
             set
@@ -294,7 +294,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (cmdSearchOnDate == null)
-                    cmdSearchOnDate = new RelayCommand(new Action<object>(Excute_CmdSearchOnDate), new Predicate<object>(CanExcute_CmdSearchOnDate));
+                    cmdSearchOnDate = new RelayCommand(Excute_CmdSearchOnDate, CanExcute_CmdSearchOnDate);
                 return cmdSearchOnDate;
             }
             set
@@ -326,7 +326,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (m_CmdCancel == null)
-                    m_CmdCancel = new RelayCommand(new Action<object>(Excute_CmdCancel), new Predicate<object>(CanExcute_CmdCancel));
+                    m_CmdCancel = new RelayCommand(Excute_CmdCancel, CanExcute_CmdCancel);
                 return m_CmdCancel;
             }
             set
@@ -358,7 +358,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (m_CmdApply == null)
-                    m_CmdApply = new RelayCommand(new Action<object>(Excute_CmdApply), new Predicate<object>(CanExcute_CmdApply));
+                    m_CmdApply = new RelayCommand(Excute_CmdApply, CanExcute_CmdApply);
                 return m_CmdApply;
             }
             set
@@ -425,7 +425,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (m_CmdSearchResult == null)
-                    m_CmdSearchResult = new RelayCommand(new Action<object>(Excute_CmdSearchResult), new Predicate<object>(CanExcute_CmdSearchResult));
+                    m_CmdSearchResult = new RelayCommand(Excute_CmdSearchResult, CanExcute_CmdSearchResult);
                 return m_CmdSearchResult;
             }
             set
@@ -457,7 +457,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (cmdExcel == null)
-                    cmdExcel = new RelayCommand(new Action<object>(Excute_CmdExcel), new Predicate<object>(CanExcute_CmdExcel));
+                    cmdExcel = new RelayCommand(Excute_CmdExcel, CanExcute_CmdExcel);
                 return cmdExcel;
             }
             set
@@ -489,7 +489,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (m_CmdClear == null)
-                    m_CmdClear = new RelayCommand(new Action<object>(Excute_CmdClear), new Predicate<object>(CanExcute_CmdClear));
+                    m_CmdClear = new RelayCommand(Excute_CmdClear, CanExcute_CmdClear);
                 return m_CmdClear;
             }
             set
@@ -524,7 +524,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (m_CmdDelete == null)
-                    m_CmdDelete = new RelayCommand(new Action<object>(Excute_CmdDelete), new Predicate<object>(CanExcute_CmdDelete));
+                    m_CmdDelete = new RelayCommand(Excute_CmdDelete, CanExcute_CmdDelete);
                 return m_CmdDelete;
             }
             set
@@ -595,7 +595,7 @@ namespace MO3Inspector.ViewModel
             get
             {
                 if (m_CmdSearchAll == null)
-                    m_CmdSearchAll = new RelayCommand(new Action<object>(Excute_CmdSearchAll), new Predicate<object>(CanExcute_CmdSearchAll));
+                    m_CmdSearchAll = new RelayCommand(Excute_CmdSearchAll, CanExcute_CmdSearchAll);
                 return m_CmdSearchAll;
             }
             set

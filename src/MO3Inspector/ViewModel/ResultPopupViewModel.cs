@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
-using ResultPopupPropertyEventArgs = global::PropertyChangedEventArgsCache;
 
 namespace MO3Inspector.ViewModel
 {
@@ -60,8 +59,8 @@ namespace MO3Inspector.ViewModel
                 this.parent = value;
                 // OKFailButton is raised along with several inputs, but CanExcute_OKFailButton
                 // always returns true, so these raises don't change whether the button is enabled.
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.Parent);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.Parent);
             }
         }
         public string ModelName
@@ -74,7 +73,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.modelName = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.ModelName);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.ModelName);
             }
         }
         public string SerialNumber
@@ -87,8 +86,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.serialNumber = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.SerialNumber);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.SerialNumber);
             }
         }
         public string DeviceVersion
@@ -101,7 +100,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.deviceVersion = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.DeviceVersion);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.DeviceVersion);
             }
         }
         public string Sensor1SerialNumber
@@ -114,8 +113,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.sensor1SerialNumber = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.Sensor1SerialNumber);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.Sensor1SerialNumber);
             }
         }
         public string Sensor2SerialNumber
@@ -128,8 +127,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.sensor2SerialNumber = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.Sensor2SerialNumber);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.Sensor2SerialNumber);
             }
         }
         public string FPCBRSerialNumber
@@ -142,8 +141,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.fPCBRSerialNumber = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.FPCBRSerialNumber);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.FPCBRSerialNumber);
             }
         }
         public string FPCBLSerialNumber
@@ -156,8 +155,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.fPCBLSerialNumber = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.FPCBLSerialNumber);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.FPCBLSerialNumber);
             }
         }
         public Visibility VisibilityForDalmeviaUser
@@ -170,7 +169,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.visibilityForDalmeviaUser = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.VisibilityForDalmeviaUser);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.VisibilityForDalmeviaUser);
             }
         }
         public string BackgroundMainSN
@@ -183,8 +182,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_BackgroundMainSN = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.BackgroundMainSN);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.BackgroundMainSN);
             }
         }
         public string BackgroundMainBOTSN
@@ -197,7 +196,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.backgroundMainBOTSN = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.BackgroundMainBOTSN);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.BackgroundMainBOTSN);
             }
         }
         public string Sensor1SNCheckBackground
@@ -210,7 +209,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_Sensor1SNCheckBackground = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.Sensor1SNCheckBackground);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.Sensor1SNCheckBackground);
             }
         }
         public string Sensor2SNCheckBackground
@@ -223,7 +222,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_Sensor2SNCheckBackground = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.Sensor2SNCheckBackground);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.Sensor2SNCheckBackground);
             }
         }
         public string FPCBRSNCheckBackground
@@ -236,7 +235,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.fPCBRSNCheckBackground = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.FPCBRSNCheckBackground);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.FPCBRSNCheckBackground);
             }
         }
         public string FPCBLSNCheckBackground
@@ -249,7 +248,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.fPCBLSNCheckBackground = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.FPCBLSNCheckBackground);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.FPCBLSNCheckBackground);
             }
         }
         public string CheckedSerialModel
@@ -262,8 +261,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_CheckedSerialModel = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.CheckedSerialModel);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.CheckedSerialModel);
 
                 // Uses ordinal string comparison. Before SerialNumber is set, both values are
                 // null, so they count as equal and the field turns green.
@@ -290,8 +289,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.checkedSerialModelBOT = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.CheckedSerialModelBOT);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.CheckedSerialModelBOT);
 
                 // The bottom-label check only colours its own field. It moves no focus, because
                 // FPCBR is the last field that hands focus on.
@@ -315,8 +314,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_Sensor1SNCheckText = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.Sensor1SNCheckText);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.Sensor1SNCheckText);
 
                 // Each match moves focus to the next scan box in the order Main, Sensor1, Sensor2,
                 // FPCBL, FPCBR, MainBOT. Reordering these Focus calls changes the scan sequence.
@@ -341,8 +340,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_Sensor2SNCheckText = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.Sensor2SNCheckText);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.Sensor2SNCheckText);
 
                 if (m_Sensor2SNCheckText != Sensor2SerialNumber)
                 {
@@ -366,8 +365,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.fPCBLSNCheckText = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.FPCBLSNCheckText);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.FPCBLSNCheckText);
 
                 if (fPCBLSNCheckText != FPCBLSerialNumber)
                 {
@@ -391,8 +390,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.fPCBRSNCheckText = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.FPCBRSNCheckText);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.FPCBRSNCheckText);
 
                 if (fPCBRSNCheckText != FPCBRSerialNumber)
                 {
@@ -415,8 +414,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_ResultString = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.ResultString);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.ResultString);
             }
         }
         public string BackgroundColor
@@ -429,7 +428,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_BackgroundColor = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.BackgroundColor);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.BackgroundColor);
             }
         }
         public string LogString
@@ -442,7 +441,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_LogString = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.LogString);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.LogString);
             }
         }
         public ICommand OKFailButton
@@ -463,7 +462,7 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 this.m_OKFailButton = value;
-                this.OnPropertyChanged(ResultPopupPropertyEventArgs.OKFailButton);
+                this.OnPropertyChanged(PropertyChangedEventArgsCache.OKFailButton);
             }
         }
 
