@@ -11,14 +11,14 @@ namespace MO3Inspector
     /// </summary>
     public partial class DirectCameraGetSetWindow : Window
     {
-        private DirectCameraGetSetViewModel DirectCameraGetSetViewModel;
+        private DirectCameraGetSetViewModel viewmodel;
 
         public DirectCameraGetSetWindow()
         {
             InitializeComponent();
 
-            DirectCameraGetSetViewModel = new DirectCameraGetSetViewModel();
-            this.DataContext = DirectCameraGetSetViewModel;
+            viewmodel = new DirectCameraGetSetViewModel();
+            this.DataContext = viewmodel;
 
         }
 
@@ -27,7 +27,7 @@ namespace MO3Inspector
             // Focusing the button first makes a focused text box lose focus, so its binding pushes
             // the typed value into the view model before Get reads it.
             DoGet.Focus();
-            DirectCameraGetSetViewModel.Get();
+            viewmodel.Get();
         }
         /// <summary>
         /// Same focus step as Get, so the value typed in the Set box reaches the view model before
@@ -36,7 +36,7 @@ namespace MO3Inspector
         private void BtnSet_Click(object sender, RoutedEventArgs e)
         {
             DoSet.Focus();
-            DirectCameraGetSetViewModel.Set();
+            viewmodel.Set();
         }
 
         /// <summary>
@@ -44,26 +44,26 @@ namespace MO3Inspector
         /// </summary>
         private void BtnInitCamera_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_INIT);
+            viewmodel.Do(MainViewModel.DIRECT_INIT);
         }
 
         private void BtnAcqStart_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_ACQSTART);
+            viewmodel.Do(MainViewModel.DIRECT_ACQSTART);
         }
 
         private void BtnAcqStop_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_ACQSTOP);
+            viewmodel.Do(MainViewModel.DIRECT_ACQSTOP);
         }
 
         private void BtnGrab_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_GRAB);
+            viewmodel.Do(MainViewModel.DIRECT_GRAB);
         }
         private void BtnLoadDefault_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_DEFAULTSET);
+            viewmodel.Do(MainViewModel.DIRECT_DEFAULTSET);
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace MO3Inspector
 
         private void BtnCloseCamera_Click(object sender, RoutedEventArgs e)
         {
-            DirectCameraGetSetViewModel.Do(MainViewModel.DIRECT_CLOSE);
+            viewmodel.Do(MainViewModel.DIRECT_CLOSE);
 
         }
 
@@ -107,7 +107,7 @@ namespace MO3Inspector
         /// </summary>
         internal void CameraStatus(bool isCameraInit)
         {
-            DirectCameraGetSetViewModel.SetFeature(isCameraInit);
+            viewmodel.SetFeature(isCameraInit);
         }
     }
 }

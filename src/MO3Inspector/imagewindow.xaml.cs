@@ -19,7 +19,7 @@ namespace MO3Inspector
         private const uint MF_GRAYED = 0x00000001;
         private const uint SC_CLOSE = 0x0000F060;
 
-        private ViewModel.ImageViewModel ImageViewModel;
+        private ViewModel.ImageViewModel viewmodel;
       
         [DllImport("user32.dll")]
         private static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert);
@@ -30,8 +30,8 @@ namespace MO3Inspector
         public ImageWindow()
         {
             InitializeComponent();
-            ImageViewModel = new ViewModel.ImageViewModel(this);
-            this.DataContext = ImageViewModel;
+            viewmodel = new ViewModel.ImageViewModel(this);
+            this.DataContext = viewmodel;
          
         }
 

@@ -2037,42 +2037,42 @@ namespace MO3Inspector.ViewModel
         {
             try
             {
-                List<InspectionResult> Results = GetMainResults(report.ReportResults);
+                List<InspectionResult> mainResults = GetMainResults(report.ReportResults);
 
-                List<string> strings = new List<string>();
-                foreach (InspectionResult result in Results)
+                List<string> mainWeeks = new List<string>();
+                foreach (InspectionResult result in mainResults)
                 {
-                    strings.Add(result.MainPCBWeek);
+                    mainWeeks.Add(result.MainPCBWeek);
                 }
-                strings = strings.Distinct().ToList();
+                mainWeeks = mainWeeks.Distinct().ToList();
 
 
 
-                List<InspectionResult> Results1 = GetSensorResults(report.ReportResults);
+                List<InspectionResult> sensorResults = GetSensorResults(report.ReportResults);
 
-                List<string> strings1 = new List<string>();
+                List<string> sensorWeeks = new List<string>();
                 // Both sensor weeks of every record go into one list. An empty week from a missing
                 // sensor can appear as its own value.
-                foreach (InspectionResult result in Results1)
+                foreach (InspectionResult result in sensorResults)
                 {
-                    strings1.Add(result.Sensor1PCBWeek);
-                    strings1.Add(result.Sensor2PCBWeek);
+                    sensorWeeks.Add(result.Sensor1PCBWeek);
+                    sensorWeeks.Add(result.Sensor2PCBWeek);
                 }
-                strings1 = strings1.Distinct().ToList();
+                sensorWeeks = sensorWeeks.Distinct().ToList();
 
 
 
-                List<InspectionResult> Results2 = GetFPCBWeekResults(report.ReportResults);
+                List<InspectionResult> fpcbResults = GetFPCBWeekResults(report.ReportResults);
 
-                List<string> strings2 = new List<string>();
-                List<string> strings3 = new List<string>();
-                foreach (InspectionResult result in Results2)
+                List<string> fpcbLWeeks = new List<string>();
+                List<string> fpcbRWeeks = new List<string>();
+                foreach (InspectionResult result in fpcbResults)
                 {
-                    strings2.Add(result.FPCBLPCBWeek);
-                    strings3.Add(result.FPCBRPCBWeek);
+                    fpcbLWeeks.Add(result.FPCBLPCBWeek);
+                    fpcbRWeeks.Add(result.FPCBRPCBWeek);
                 }
-                strings2 = strings2.Distinct().ToList();
-                strings3 = strings3.Distinct().ToList();
+                fpcbLWeeks = fpcbLWeeks.Distinct().ToList();
+                fpcbRWeeks = fpcbRWeeks.Distinct().ToList();
 
 
 
@@ -2080,47 +2080,44 @@ namespace MO3Inspector.ViewModel
 
                 ExcelWorksheet worksheet = report.m_excelPackageNew.Workbook.Worksheets.First();
 
-                var row = 28;
-                var col = row;
+                var labelColumn = 28;
                 // The week summary is placed relative to the used range. Its four label rows start
                 // five rows above the template's last used row, in column 28 (AB).
-                var rowone = worksheet.Dimension.End.Row - 5;
-                var colone = rowone;
+                var labelRow = worksheet.Dimension.End.Row - 5;
 
-                worksheet.Cells[rowone, row].Value = "MD-A040M-USL :";
-                worksheet.Cells[rowone + 1, row].Value = "MD-A040M-Sensor2 :";
-                worksheet.Cells[rowone + 2, row].Value = "MD-FPCB-R :";
-                worksheet.Cells[rowone + 3, row].Value = "MD-FPCB-L :";
+                worksheet.Cells[labelRow, labelColumn].Value = "MD-A040M-USL :";
+                worksheet.Cells[labelRow + 1, labelColumn].Value = "MD-A040M-Sensor2 :";
+                worksheet.Cells[labelRow + 2, labelColumn].Value = "MD-FPCB-R :";
+                worksheet.Cells[labelRow + 3, labelColumn].Value = "MD-FPCB-L :";
 
                 // Week values start two columns right of the labels, one distinct value per
                 // column. Distinct keeps first-seen order, so the columns follow record order.
-                col = row + 2;
-                colone = rowone;
-                for (int i = 0; i < strings.Count; i++)
+                var col = labelColumn + 2;
+                var weekRow = labelRow;
+                for (int i = 0; i < mainWeeks.Count; i++)
                 {
-                    worksheet.Cells[colone, col++].Value = strings[i];
+                    worksheet.Cells[weekRow, col++].Value = mainWeeks[i];
                 }
 
-                col = row + 2;
-                colone = rowone + 1;
-                for (int i = 0; i < strings1.Count; i++)
+                col = labelColumn + 2;
+                weekRow = labelRow + 1;
+                for (int i = 0; i < sensorWeeks.Count; i++)
                 {
-                    worksheet.Cells[colone, col++].Value = strings1[i];
+                    worksheet.Cells[weekRow, col++].Value = sensorWeeks[i];
                 }
 
-                col = row + 2;
-                colone = rowone + 2;
-                // The FPCB-R weeks (strings3) go on the "MD-FPCB-R" row, and the FPCB-L weeks
-                // (strings2) on the row below.
-                for (int i = 0; i < strings3.Count; i++)
+                col = labelColumn + 2;
+                weekRow = labelRow + 2;
+                // The FPCB-R weeks go on the "MD-FPCB-R" row, and the FPCB-L weeks on the row below.
+                for (int i = 0; i < fpcbRWeeks.Count; i++)
                 {
-                    worksheet.Cells[colone, col++].Value = strings3[i];
+                    worksheet.Cells[weekRow, col++].Value = fpcbRWeeks[i];
                 }
-                col = row + 2;
-                colone = rowone + 3;
-                for (int i = 0; i < strings2.Count; i++)
+                col = labelColumn + 2;
+                weekRow = labelRow + 3;
+                for (int i = 0; i < fpcbLWeeks.Count; i++)
                 {
-                    worksheet.Cells[colone, col++].Value = strings2[i];
+                    worksheet.Cells[weekRow, col++].Value = fpcbLWeeks[i];
                 }
             }
             catch (Exception)
@@ -3110,9 +3107,9 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 int sheetCount = 2;
-                int fprcQ = Results.Count;
+                int fpcbRQ = Results.Count;
 
-                if (fprcQ == 0)
+                if (fpcbRQ == 0)
                 {
                     return;
                 }
@@ -3132,9 +3129,9 @@ namespace MO3Inspector.ViewModel
 
                     worksheet.Cells[6, 39].Value = workcheetMinVal + "\r\n~" + workcheetMaxVal;
                     worksheet.Cells[6, 39].Style.WrapText = true;
-                    // Per-page FPCB-R count, using the same rule as the main count with fprcQ
+                    // Per-page FPCB-R count, using the same rule as the main count with fpcbRQ
                     // equal to the number of filtered records.
-                    worksheet.Cells[6, 42].Value = fprcQ / (((iSheet - 1) * countPerSheet)) != 0 ? countPerSheet : fprcQ % countPerSheet;
+                    worksheet.Cells[6, 42].Value = fpcbRQ / (((iSheet - 1) * countPerSheet)) != 0 ? countPerSheet : fpcbRQ % countPerSheet;
 
                     string SN;
 
@@ -3175,8 +3172,8 @@ namespace MO3Inspector.ViewModel
                     return;
                 }
                 int sheetCount = 2;
-                int fprcQ = Results.Count;
-                if (fprcQ == 0)
+                int fpcbLQ = Results.Count;
+                if (fpcbLQ == 0)
                 {
                     return;
                 }
@@ -3198,7 +3195,7 @@ namespace MO3Inspector.ViewModel
                     worksheet.Cells[7, 39].Value = workcheetMinVal + "\r\n~" + workcheetMaxVal;
                     worksheet.Cells[7, 39].Style.WrapText = true;
                     // Per-page FPCB-L count, using the same rule as the main count.
-                    worksheet.Cells[7, 42].Value = fprcQ / (((iSheet - 1) * countPerSheet)) != 0 ? countPerSheet : fprcQ % countPerSheet;
+                    worksheet.Cells[7, 42].Value = fpcbLQ / (((iSheet - 1) * countPerSheet)) != 0 ? countPerSheet : fpcbLQ % countPerSheet;
 
                     string SN;
 
@@ -3247,8 +3244,8 @@ namespace MO3Inspector.ViewModel
 
                     // Both counts are recomputed on every pass. The result does not change within
                     // the loop.
-                    int fprWeekcQ = GetFPCBRWeekQuantity(Results);
-                    int fplWeekcQ = GetFPCBLWeekQuantity(Results);
+                    int fpcbRWeekQ = GetFPCBRWeekQuantity(Results);
+                    int fpcbLWeekQ = GetFPCBLWeekQuantity(Results);
 
                     worksheet.Cells[2, 39].Value = report.Date;
                     worksheet.Cells[3, 39].Value = report.INPECTOR_NAME;
@@ -3257,7 +3254,7 @@ namespace MO3Inspector.ViewModel
                     {
                         // The quantity counts records with a non-empty FPCB-R week, using the same
                         // per-page rule as the main count.
-                        worksheet.Cells[6, 42].Value = fprWeekcQ / (((iSheet - 1) * countPerSheet)) != 0 ? countPerSheet : fprWeekcQ % countPerSheet;
+                        worksheet.Cells[6, 42].Value = fpcbRWeekQ / (((iSheet - 1) * countPerSheet)) != 0 ? countPerSheet : fpcbRWeekQ % countPerSheet;
                         // FPCB Date Week
                         int row;
                         int idx;
@@ -3270,7 +3267,7 @@ namespace MO3Inspector.ViewModel
                     }
                     if (IsReportWriteFPCBL)
                     {
-                        worksheet.Cells[7, 42].Value = fplWeekcQ / (((iSheet - 1) * countPerSheet)) != 0 ? countPerSheet : fplWeekcQ % countPerSheet;
+                        worksheet.Cells[7, 42].Value = fpcbLWeekQ / (((iSheet - 1) * countPerSheet)) != 0 ? countPerSheet : fpcbLWeekQ % countPerSheet;
                         // FPCB Date Week
                         int row;
                         int idx;
