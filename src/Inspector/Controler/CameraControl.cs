@@ -547,7 +547,7 @@ namespace Inspector.Controler
             try
             {
                 m_QueueInsp.Clear();
-                if (_soiCount == 16 && _eoiCount == 16)
+                if (_soiCount == Const.FRAMEMERGINGSETNUM && _eoiCount == Const.FRAMEMERGINGSETNUM)
                 {
                     return new InspResult("FrameMergeTRIG", "", "16", $"_soiCount:{_soiCount} _eoiCount:{_eoiCount}", "OK");
                 }
@@ -569,13 +569,13 @@ namespace Inspector.Controler
                 Bitmap bitmap = GrabBitmap();
                 // Averages each of the 16 stacked frames separately. Frame i is compared with the
                 // limits InspFrameMergeExposure{i}Min/Max.
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
-                    Bitmap leftHalfLine = ROI(bitmap, 0, bitmap.Height / 16 * i, bitmap.Width / 2, bitmap.Height / 16);
+                    Bitmap leftHalfLine = ROI(bitmap, 0, bitmap.Height / Const.FRAMEMERGINGSETNUM * i, bitmap.Width / 2, bitmap.Height / Const.FRAMEMERGINGSETNUM);
                     average.Add(CalcAverage(leftHalfLine));
                 }
 
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     // Checking stops at the first out-of-range frame, but every average is still
                     // reported.
@@ -587,13 +587,13 @@ namespace Inspector.Controler
                 }
 
                 StringBuilder minString = new StringBuilder();
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     minString.Append($"{i}Min : {minList[i]} {i}Max : {maxList[i]} ");
                 }
 
                 StringBuilder resultString = new StringBuilder();
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     resultString.Append($"{average[i].ToString()}, ");
                 }
@@ -620,12 +620,12 @@ namespace Inspector.Controler
                 List<int> minList = GetInspFrameMergeExposureMins();
                 List<int> maxList = GetInspFrameMergeExposureMaxs();
                 Bitmap bitmap = GrabBitmap();
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
-                    Bitmap rightHalf = ROI(bitmap, bitmap.Width / 2, bitmap.Height / 16 * i, bitmap.Width / 2, bitmap.Height / 16);
+                    Bitmap rightHalf = ROI(bitmap, bitmap.Width / 2, bitmap.Height / Const.FRAMEMERGINGSETNUM * i, bitmap.Width / 2, bitmap.Height / Const.FRAMEMERGINGSETNUM);
                     average.Add(CalcAverage(rightHalf));
                 }
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     if (average[i] < minList[i] || average[i] > maxList[i])
                     {
@@ -635,13 +635,13 @@ namespace Inspector.Controler
                 }
 
                 StringBuilder minString = new StringBuilder();
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     minString.Append($"{i}Min : {minList[i]} {i}Max : {maxList[i]} ");
                 }
 
                 StringBuilder resultString = new StringBuilder();
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     resultString.Append($"{average[i].ToString()}, ");
                 }
@@ -669,13 +669,13 @@ namespace Inspector.Controler
                 bool isPass = true;
                 List<int> average = new List<int>();
                 Bitmap bitmap = GrabBitmap();
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
-                    Bitmap leftHalfLine = ROI(bitmap, 0, bitmap.Height / 16 * i, bitmap.Width / 2, bitmap.Height / 16);
+                    Bitmap leftHalfLine = ROI(bitmap, 0, bitmap.Height / Const.FRAMEMERGINGSETNUM * i, bitmap.Width / 2, bitmap.Height / Const.FRAMEMERGINGSETNUM);
                     average.Add(CalcAverage(leftHalfLine));
                 }
 
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     if (average[i] < min || average[i] > max)
                     {
@@ -684,7 +684,7 @@ namespace Inspector.Controler
                 }
 
                 StringBuilder resultString = new StringBuilder();
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     resultString.Append($"{average[i].ToString()}, ");
                 }
@@ -712,12 +712,12 @@ namespace Inspector.Controler
                 bool isPass = true;
                 List<int> average = new List<int>();
                 Bitmap bitmap = GrabBitmap();
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
-                    Bitmap rightHalf = ROI(bitmap, bitmap.Width / 2, bitmap.Height / 16 * i, bitmap.Width / 2, bitmap.Height / 16);
+                    Bitmap rightHalf = ROI(bitmap, bitmap.Width / 2, bitmap.Height / Const.FRAMEMERGINGSETNUM * i, bitmap.Width / 2, bitmap.Height / Const.FRAMEMERGINGSETNUM);
                     average.Add(CalcAverage(rightHalf));
                 }
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     if (average[i] < min || average[i] > max)
                     {
@@ -726,7 +726,7 @@ namespace Inspector.Controler
                 }
 
                 StringBuilder resultString = new StringBuilder();
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.FRAMEMERGINGSETNUM; i++)
                 {
                     resultString.Append($"{average[i].ToString()}, ");
                 }
@@ -933,13 +933,13 @@ namespace Inspector.Controler
                 int max = ini["Pass 기준"]["InspDefectMax"].ToInt(0);
                 Bitmap bitmap = GrabBitmap();
                 Bitmap leftHalf = ROI(bitmap, 0, 0, bitmap.Width / 2, bitmap.Height);
-                List<DEFECT> temp1 = InspDefectCenter(leftHalf);
-                List<DEFECT> temp2 = InspDefectCorner(leftHalf);
-                List<DEFECT> temp3 = InspDefectSide(leftHalf);
+                List<DEFECT> centerDefects = InspDefectCenter(leftHalf);
+                List<DEFECT> cornerDefects = InspDefectCorner(leftHalf);
+                List<DEFECT> sideDefects = InspDefectSide(leftHalf);
 
-                defectList.AddRange(temp1);
-                defectList.AddRange(temp2);
-                defectList.AddRange(temp3);
+                defectList.AddRange(centerDefects);
+                defectList.AddRange(cornerDefects);
+                defectList.AddRange(sideDefects);
 
                 if (defectList.Count < min || defectList.Count > max)
                 {
@@ -969,12 +969,12 @@ namespace Inspector.Controler
                 int max = ini["Pass 기준"]["InspDefectMax"].ToInt(0);
                 Bitmap bitmap = GrabBitmap();
                 Bitmap rightHalf = ROI(bitmap, bitmap.Width / 2, 0, bitmap.Width / 2, bitmap.Height);
-                List<DEFECT> temp1 = InspDefectCenter(rightHalf);
-                List<DEFECT> temp2 = InspDefectCorner(rightHalf);
-                List<DEFECT> temp3 = InspDefectSide(rightHalf);
-                defectList.AddRange(temp1);
-                defectList.AddRange(temp2);
-                defectList.AddRange(temp3);
+                List<DEFECT> centerDefects = InspDefectCenter(rightHalf);
+                List<DEFECT> cornerDefects = InspDefectCorner(rightHalf);
+                List<DEFECT> sideDefects = InspDefectSide(rightHalf);
+                defectList.AddRange(centerDefects);
+                defectList.AddRange(cornerDefects);
+                defectList.AddRange(sideDefects);
 
                 if (defectList.Count < min || defectList.Count > max)
                 {
@@ -1017,10 +1017,10 @@ namespace Inspector.Controler
 
                     // Each strip is one of the 16 stacked frames: one sixteenth of the height, on
                     // the chosen sensor's half of the width.
-                    Bitmap divisionBitmap = ROI(Origin, offsetX, Origin.Height / 16 * picCount, Origin.Width / 2, Origin.Height / 16);
+                    Bitmap divisionBitmap = ROI(Origin, offsetX, Origin.Height / Const.FRAMEMERGINGSETNUM * picCount, Origin.Width / 2, Origin.Height / Const.FRAMEMERGINGSETNUM);
                     // Logs the green value at the strip centre as a quick brightness trace for
                     // each index.
-                    LogLog.Info("Index/DN(0,0) : " + picCount.ToString() + "/" + divisionBitmap.GetPixel(Origin.Width / 2 / 2, Origin.Height / 16 / 2).G);
+                    LogLog.Info("Index/DN(0,0) : " + picCount.ToString() + "/" + divisionBitmap.GetPixel(Origin.Width / 2 / 2, Origin.Height / Const.FRAMEMERGINGSETNUM / 2).G);
 
                     List<DefectPoint> OriginalPoints = InspDefectAndClusterCenter(divisionBitmap);
 
@@ -1075,7 +1075,7 @@ namespace Inspector.Controler
 
                 // Defaults apply when a key is empty: at most 12 defects and 0 clusters, so any
                 // cluster fails the check.
-                int intMaxDefectCount = 12; //기본 12
+                int intMaxDefectCount = Const.MAXDEFECTCOUNT; //기본 12
                 if(string.IsNullOrEmpty(GetMinMaxString("Pass 기준", "InspDefectMax")) == false)
                 {
                     intMaxDefectCount = GetMinMaxInt32("Pass 기준", "InspDefectMax"); //설정 파일 적용
@@ -2054,25 +2054,25 @@ namespace Inspector.Controler
                             }
                         }
                     }
-                    List<byte> temp = new List<byte>();
+                    List<byte> nonZeroBytes = new List<byte>();
                     // Zero bytes are discarded, whether they came from padding or from genuinely
                     // black pixels, so edge windows hold fewer than 25 values.
-                    foreach (byte item2 in TestByte)
+                    foreach (byte value in TestByte)
                     {
-                        if (item2 != 0)
+                        if (value != 0)
                         {
-                            temp.Add(item2);
+                            nonZeroBytes.Add(value);
                         }
                     }
 
-                    byte[] bytes2 = ImageProcess.ImageProcess.SelectionSort(temp.ToArray());
+                    byte[] sortedBytes = ImageProcess.ImageProcess.SelectionSort(nonZeroBytes.ToArray());
 
                     // Uses the mean of the three middle sorted values as the reference. This needs
                     // at least 2 non-zero values, or the index halfLength-1 or halfLength+1 goes
                     // out of range. With 25 values, halfLength is 12, so indices 11..13 are used.
-                    int halfLength = temp.Count / 2;
+                    int halfLength = nonZeroBytes.Count / 2;
 
-                    double bytes2Temp = (bytes2[halfLength - 1] + bytes2[halfLength] + bytes2[halfLength + 1]) / 3.0;
+                    double reference = (sortedBytes[halfLength - 1] + sortedBytes[halfLength] + sortedBytes[halfLength + 1]) / 3.0;
 
                     double percentage = DEFECTTHRESHOLD;
                     if(string.IsNullOrEmpty(GetMinMaxString("Pass 기준", "InspDefectGain")) == false)
@@ -2089,13 +2089,13 @@ namespace Inspector.Controler
                     }
 
                     int cnt = 0;
-                    foreach(byte byte1 in temp)
+                    foreach(byte value in nonZeroBytes)
                     {
-                        double byte1Temp = System.Convert.ToDouble(byte1);
+                        double pixel = System.Convert.ToDouble(value);
                         // The pixel under test is inside the window, so it can count toward cnt
                         // itself. With a reference of 100 and a percentage of 0.3, values above
                         // 130 or below 70 are counted.
-                        if (byte1Temp / bytes2Temp > 1.0 + percentage || byte1Temp / bytes2Temp < 1.0 - percentage)
+                        if (pixel / reference > 1.0 + percentage || pixel / reference < 1.0 - percentage)
                         {
                             cnt++;
                         }
@@ -2235,7 +2235,7 @@ namespace Inspector.Controler
 
             switch (userFormat)
             {
-                case 1:
+                case Const.USERFORMAT_INT:
                     this.status = this.vfg.GetIntReg(this.hDevice, FeatureName, ref outIntValue);
                     if (this.status != 0)
                     {
@@ -2243,7 +2243,7 @@ namespace Inspector.Controler
                     }
                     obj = outIntValue;
                     break;
-                case 2:
+                case Const.USERFORMAT_FLOAT:
                     this.status = this.vfg.GetFloatReg(this.hDevice, FeatureName, ref outFloatValue);
                     if (this.status != 0)
                     {
@@ -2251,7 +2251,7 @@ namespace Inspector.Controler
                     }
                     obj = outFloatValue;
                     break;
-                case 3:
+                case Const.USERFORMAT_STRING:
                     this.status = this.vfg.GetStrReg(this.hDevice, FeatureName, null, ref this.size);
                     if (this.status != 0)
                     {
@@ -2265,7 +2265,7 @@ namespace Inspector.Controler
                     }
                     obj = Encoding.Default.GetString(outStrValue);
                     break;
-                case 4:
+                case Const.USERFORMAT_ENUM:
                     this.status = this.vfg.GetEnumReg(this.hDevice, FeatureName, null, ref this.size);
                     if (this.status != 0)
                     {
@@ -2348,12 +2348,12 @@ namespace Inspector.Controler
             {
                 switch (userFormat)
                 {
-                    case 1:
+                    case Const.USERFORMAT_INT:
                         int _int = -1;
                         if (!int.TryParse(setValue.ToString(), out _int))
                         {
-                            throw new Exception("SetUserReg-CastInt failed : " + (object)status
-        + string.Format("\n userFormat:{0} FeatureName:{1}", (object)userFormat, (object)FeatureName));
+                            throw new Exception("SetUserReg-CastInt failed : " + status
+        + string.Format("\n userFormat:{0} FeatureName:{1}", userFormat, FeatureName));
                         }
 
                         this.status = this.vfg.SetIntReg(this.hDevice, FeatureName, _int);
@@ -2363,12 +2363,12 @@ namespace Inspector.Controler
                             + string.Format("\n userFormat:{0} FeatureName:{1}", userFormat, FeatureName));
                         }
                         break;
-                    case 2:
+                    case Const.USERFORMAT_FLOAT:
                         double _double = -1;
                         if (!double.TryParse(setValue.ToString(), out _double))
                         {
-                            throw new Exception("SetUserReg-CastDouble failed : " + (object)status
-        + string.Format("\n userFormat:{0} FeatureName:{1}", (object)userFormat, (object)FeatureName));
+                            throw new Exception("SetUserReg-CastDouble failed : " + status
+        + string.Format("\n userFormat:{0} FeatureName:{1}", userFormat, FeatureName));
                         }
 
                         this.status = this.vfg.SetFloatReg(this.hDevice, FeatureName, _double);
@@ -2379,13 +2379,13 @@ namespace Inspector.Controler
                         }
                         break;
 
-                    case 3:
+                    case Const.USERFORMAT_STRING:
                         string str = setValue as string;
 
                         if (str == null)
                         {
-                            throw new Exception("SetUserReg - CastString failed : " + (object)status
-    + string.Format("\n userFormat:{0} FeatureName:{1}", (object)userFormat, (object)FeatureName));
+                            throw new Exception("SetUserReg - CastString failed : " + status
+    + string.Format("\n userFormat:{0} FeatureName:{1}", userFormat, FeatureName));
                         }
 
                         this.status = this.vfg.SetStrReg(this.hDevice, FeatureName, str);
@@ -2395,13 +2395,13 @@ namespace Inspector.Controler
                             + string.Format("\n userFormat:{0} FeatureName:{1}", userFormat, FeatureName));
                         }
                         break;
-                    case 4:
+                    case Const.USERFORMAT_ENUM:
                         string str2 = setValue as string;
 
                         if (str2 == null)
                         {
-                            throw new Exception("SetUserReg - CastString failed : " + (object)status
-    + string.Format("\n userFormat:{0} FeatureName:{1}", (object)userFormat, (object)FeatureName));
+                            throw new Exception("SetUserReg - CastString failed : " + status
+    + string.Format("\n userFormat:{0} FeatureName:{1}", userFormat, FeatureName));
                         }
 
                         this.status = this.vfg.SetEnumReg(this.hDevice, FeatureName, str2);
@@ -2412,11 +2412,11 @@ namespace Inspector.Controler
                         }
                         break;
 
-                    case 5:
+                    case Const.USERFORMAT_CMD:
                         if (setValue != null)
                         {
-                            throw new Exception("SetUserReg - SetCmd must be NULL : " + (object)status
-         + string.Format("\n userFormat:{0} FeatureName:{1}", (object)userFormat, (object)FeatureName));
+                            throw new Exception("SetUserReg - SetCmd must be NULL : " + status
+         + string.Format("\n userFormat:{0} FeatureName:{1}", userFormat, FeatureName));
                         }
 
                         this.status = this.vfg.SetCmdReg(this.hDevice, FeatureName);
@@ -2427,12 +2427,12 @@ namespace Inspector.Controler
                         }
                         break;
 
-                    case 6:
+                    case Const.USERFORMAT_BOOL:
                         bool _bool = (bool)setValue;
                         if (setValue == null)
                         {
-                            throw new Exception("SetUserReg - SetBool Cast Bool failed : " + (object)status
-    + string.Format("\n userFormat:{0} FeatureName:{1}", (object)userFormat, (object)FeatureName));
+                            throw new Exception("SetUserReg - SetBool Cast Bool failed : " + status
+    + string.Format("\n userFormat:{0} FeatureName:{1}", userFormat, FeatureName));
                         }
 
                         this.status = this.vfg.SetBoolReg(this.hDevice, FeatureName, _bool);
@@ -2662,10 +2662,10 @@ namespace Inspector.Controler
         public void SetCamDefault()
         {
             LogLog.Info("카메라 기본설정 로드...");
-            SetUserReg(1, "SyncTriggerInterval", 3125000);
-            SetUserReg(1, "FrameTriggerInterval", 189394);
-            SetUserReg(1, "SyncTriggerCount", int.MaxValue);
-            SetUserReg(1, "FrameTriggerCount", 16);
+            SetUserReg(Const.USERFORMAT_INT, "SyncTriggerInterval", 3125000);
+            SetUserReg(Const.USERFORMAT_INT, "FrameTriggerInterval", 189394);
+            SetUserReg(Const.USERFORMAT_INT, "SyncTriggerCount", int.MaxValue);
+            SetUserReg(Const.USERFORMAT_INT, "FrameTriggerCount", Const.FRAMEMERGINGSETNUM);
             m_QueueInsp.Clear();
         }
 

@@ -50,8 +50,6 @@ namespace Inspector.Module
 
             // Every level passes, including Debug.
             hierarchy.Root.Level = Level.All;
-
-            log4net.ILog m_Log = LogManager.GetLogger(log.GetType());
         }
 
         public static void Info(string msg)
