@@ -1109,10 +1109,10 @@ FROM " + table.ToString() + "\n");
                 }
 
                 string strCmdLine = "WHERE ";
-                string strCmd1 = String.Format(
+                string strSelect = String.Format(
                     @"SELECT *
 FROM " + table.ToString() + "\n");
-                string strCmd = strCmd1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strSelect + strCmdLine + cmdline.ToString() + ";";
 
                 // When every list entry is null, the WHERE clause would be empty, so the query
                 // without a filter runs instead and returns the whole table.
@@ -1122,7 +1122,7 @@ FROM " + table.ToString() + "\n");
                 }
                 else
                 {
-                    m_MySql.ExecuteQueryDataTable(strCmd1);
+                    m_MySql.ExecuteQueryDataTable(strSelect);
                 }
 
                 return DataTable;
@@ -1193,10 +1193,10 @@ FROM " + table.ToString() + "\n");
                     cmdline.Append(sql);
                 }
 
-                string strCmd1 = String.Format(
+                string strSelect = String.Format(
                     @"SELECT *
 FROM " + table.ToString() + "\n");
-                string strCmd = strCmd1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strSelect + strCmdLine + cmdline.ToString() + ";";
 
                 // cmdline always holds the date condition at this point, so the query with a WHERE
                 // clause always runs.
@@ -1206,7 +1206,7 @@ FROM " + table.ToString() + "\n");
                 }
                 else
                 {
-                    m_MySql.ExecuteQueryDataTable(strCmd1);
+                    m_MySql.ExecuteQueryDataTable(strSelect);
                 }
 
                 return DataTable;
@@ -1240,10 +1240,10 @@ FROM " + table.ToString() + "\n");
                 string sql = string.Format("substring(sMainSN,{2},{3}) >= '{0}' and substring(sMainSN,{4},{5}) <= '{1}'", EscapeValue(SNStart), EscapeValue(SNEnd), 11 - (SNStart.Length - 1), SNStart.Length, 11 - (SNEnd.Length - 1), SNEnd.Length);
                 cmdline.Append(sql);                
 
-                string strCmd1 = String.Format(
+                string strSelect = String.Format(
                     @"SELECT *
 FROM " + table.ToString() + "\n");
-                string strCmd = strCmd1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strSelect + strCmdLine + cmdline.ToString() + ";";
 
                 if (cmdline.ToString().Length != 0)
                 {
@@ -1251,7 +1251,7 @@ FROM " + table.ToString() + "\n");
                 }
                 else
                 {
-                    m_MySql.ExecuteQueryDataTable(strCmd1);
+                    m_MySql.ExecuteQueryDataTable(strSelect);
                 }
 
                 return DataTable;
@@ -1283,10 +1283,10 @@ FROM " + table.ToString() + "\n");
                 string sql = string.Format("substring(sMainSN,{2},{3}) >= '{0}' and substring(sMainSN,{4},{5}) <= '{1}'", EscapeValue(SNStart), EscapeValue(SNEnd), 11 - (SNStart.Length - 1), SNStart.Length, 11 - (SNEnd.Length - 1), SNEnd.Length);
                 cmdline.Append(sql);
                 
-                string strCmd1 = String.Format(
+                string strSelect = String.Format(
                     @"SELECT *
 FROM " + table.ToString() + "\n");
-                string strCmd = strCmd1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strSelect + strCmdLine + cmdline.ToString() + ";";
 
                 if (cmdline.ToString().Length != 0)
                 {
@@ -1294,7 +1294,7 @@ FROM " + table.ToString() + "\n");
                 }
                 else
                 {
-                    m_MySql.ExecuteQueryDataTable(strCmd1);
+                    m_MySql.ExecuteQueryDataTable(strSelect);
                 }
 
                 return DataTable;
@@ -1327,10 +1327,10 @@ FROM " + table.ToString() + "\n");
                 string sql = string.Format("substring(sSensor1SN,{2},{3}) >= '{0}' and substring(sSensor2SN,{4},{5}) <= '{1}'", EscapeValue(SNStart), EscapeValue(SNEnd), 11 - (SNStart.Length - 1), SNStart.Length, 11 - (SNEnd.Length - 1), SNEnd.Length);
                 cmdline.Append(sql);
 
-                string strCmd1 = String.Format(
+                string strSelect = String.Format(
                     @"SELECT *
 FROM " + table.ToString() + "\n");
-                string strCmd = strCmd1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strSelect + strCmdLine + cmdline.ToString() + ";";
 
                 if (cmdline.ToString().Length != 0)
                 {
@@ -1338,7 +1338,7 @@ FROM " + table.ToString() + "\n");
                 }
                 else
                 {
-                    m_MySql.ExecuteQueryDataTable(strCmd1);
+                    m_MySql.ExecuteQueryDataTable(strSelect);
                 }
 
                 return DataTable;
@@ -1370,10 +1370,10 @@ FROM " + table.ToString() + "\n");
                 string sql = string.Format("substring({6},{2},{3}) >= '{0}' and substring({6},{4},{5}) <= '{1}'", EscapeValue(SNStart), EscapeValue(SNEnd), 11 - (SNStart.Length - 1), SNStart.Length, 11 - (SNEnd.Length - 1), SNEnd.Length, QuoteIdentifier(colName));
                 cmdline.Append(sql);
 
-                string strCmd1 = String.Format(
+                string strSelect = String.Format(
                     @"SELECT *
 FROM " + table.ToString() + "\n");
-                string strCmd = strCmd1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strSelect + strCmdLine + cmdline.ToString() + ";";
 
                 if (cmdline.ToString().Length != 0)
                 {
@@ -1381,7 +1381,7 @@ FROM " + table.ToString() + "\n");
                 }
                 else
                 {
-                    m_MySql.ExecuteQueryDataTable(strCmd1);
+                    m_MySql.ExecuteQueryDataTable(strSelect);
                 }
 
                 return DataTable;
@@ -1410,10 +1410,10 @@ FROM " + table.ToString() + "\n");
                 string sql = string.Format("dtDate >= '{0}' and dtDate <= '{1}'", EscapeValue(Start), EscapeValue(End));
                 cmdline.Append(sql);
 
-                string strCmd1 = String.Format(
+                string strSelect = String.Format(
                     @"SELECT *
 FROM " + table.ToString() + "\n");
-                string strCmd = strCmd1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strSelect + strCmdLine + cmdline.ToString() + ";";
 
                 if (cmdline.ToString().Length != 0)
                 {
@@ -1421,7 +1421,7 @@ FROM " + table.ToString() + "\n");
                 }
                 else
                 {
-                    m_MySql.ExecuteQueryDataTable(strCmd1);
+                    m_MySql.ExecuteQueryDataTable(strSelect);
                 }
 
                 return DataTable;
@@ -1481,10 +1481,10 @@ FROM " + table.ToString() + "\n");
                 }
 
                 string strCmdLine = "WHERE ";
-                string strCmd1 = String.Format(
+                string strSelect = String.Format(
                     @"SELECT *
 FROM " + table.ToString() + "\n");
-                string strCmd = strCmd1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strSelect + strCmdLine + cmdline.ToString() + ";";
 
                 if (cmdline.ToString().Length != 0)
                 {
@@ -1492,7 +1492,7 @@ FROM " + table.ToString() + "\n");
                 }
                 else
                 {
-                    m_MySql.ExecuteQueryDataTable(strCmd1);
+                    m_MySql.ExecuteQueryDataTable(strSelect);
                 }
 
                 return DataTable;
@@ -1559,10 +1559,10 @@ FROM " + table.ToString() + "\n");
                     cmdline.Append(sql);
                 }
 
-                string strCmd1 = String.Format(
+                string strSelect = String.Format(
                     @"SELECT *
 FROM " + table.ToString() + "\n");
-                string strCmd = strCmd1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strSelect + strCmdLine + cmdline.ToString() + ";";
 
                 if (cmdline.ToString().Length != 0)
                 {
@@ -1570,7 +1570,7 @@ FROM " + table.ToString() + "\n");
                 }
                 else
                 {
-                    m_MySql.ExecuteQueryDataTable(strCmd1);
+                    m_MySql.ExecuteQueryDataTable(strSelect);
                 }
 
                 return DataTable;
@@ -1595,9 +1595,9 @@ FROM " + table.ToString() + "\n");
 
                 StringBuilder cmdLine = new StringBuilder();
                 string strComma = ",";
-                string str1 = "INSERT INTO " + table.ToString() + @"(
+                string strInsert = "INSERT INTO " + table.ToString() + @"(
 ";
-                cmdLine.Append(str1);
+                cmdLine.Append(strInsert);
                 for (int i = 0; i < list.Length; i++)
                 {
                     // The column list is positional, so list[0] goes to enum member 0. Every entry
@@ -1667,10 +1667,10 @@ FROM " + table.ToString() + "\n");
                 // which stops an accidental full-table wipe.
                 cmdline.Remove(cmdline.ToString().Length - strOperator.Length, strOperator.Length);
 
-                string strCmdLine1 = String.Format(
+                string strDelete = String.Format(
                     @"DELETE FROM " + table.ToString() + "\n");
                 string strCmdLine = "WHERE ";
-                string strCmd = strCmdLine1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strDelete + strCmdLine + cmdline.ToString() + ";";
 
                 m_MySql.ExecuteNonQuery(strCmd);
             }
@@ -1692,12 +1692,12 @@ FROM " + table.ToString() + "\n");
                     throw new Exception("MySql is disconnected.");
                 }
 
-                string strCmdLine1 = String.Format(
+                string strDelete = String.Format(
                     @"DELETE FROM " + table.ToString() + "\n");
                 string strCmdLine = "WHERE ";
                 // Query is inserted verbatim after WHERE with no escaping. The caller is
                 // responsible for supplying a complete, well-formed condition.
-                string strCmd = strCmdLine1 + strCmdLine + Query.ToString() + ";";
+                string strCmd = strDelete + strCmdLine + Query.ToString() + ";";
 
                 m_MySql.ExecuteNonQuery(strCmd);
             }
@@ -1767,9 +1767,9 @@ FROM " + table.ToString() + "\n");
                     cmdline.Append(sql);
                 }
 
-                string strCmdLine1 = String.Format(
+                string strDelete = String.Format(
                     @"DELETE FROM " + table.ToString() + "\n");
-                string strCmd = strCmdLine1 + strCmdLine + cmdline.ToString() + ";";
+                string strCmd = strDelete + strCmdLine + cmdline.ToString() + ";";
 
                 m_MySql.ExecuteNonQuery(strCmd);
             }

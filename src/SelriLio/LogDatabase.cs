@@ -300,7 +300,7 @@ namespace SelriLio
             try
             {
                 DataTable mTable = m_DBTables[table];                
-                object[] retrun_val = new object[mTable.Columns.Count]; //결과 리스트 준비
+                object[] searchParam = new object[mTable.Columns.Count]; //결과 리스트 준비
 
                 for (int i = 0; i < mTable.Columns.Count; i++)
                 {
@@ -308,7 +308,7 @@ namespace SelriLio
                     {
                         if (mTable.Columns[i].DataType.Equals(typeof(string)))
                         {
-                            retrun_val[i] = key;
+                            searchParam[i] = key;
                         }
                     }
                     else
@@ -317,14 +317,14 @@ namespace SelriLio
                         {
                             if (mTable.Columns[i].ColumnName.Equals(Columns[k]))
                             {
-                                retrun_val[i] = key;
+                                searchParam[i] = key;
                                 break;
                             }
                         }
                     }
                 }
 
-                return retrun_val;
+                return searchParam;
             }
             catch (Exception)
             {
