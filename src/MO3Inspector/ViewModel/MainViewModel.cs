@@ -5518,10 +5518,10 @@ namespace MO3Inspector.ViewModel
             try
             {
 
-                string str1 = str.Substring(0, 7);
+                string prefix = str.Substring(0, 7);
                 int check = int.Parse(str.Substring(7)) == 0 ? 1 : int.Parse(str.Substring(7));
-                string str2 = string.Format("{0:D4}", check - 1);
-                return str1 + str2;
+                string previousNumber = string.Format("{0:D4}", check - 1);
+                return prefix + previousNumber;
             }
             catch (Exception)
             {

@@ -2260,9 +2260,9 @@ namespace MO3Inspector.ViewModel
 
                 // This runs after copying so the added sheets also get the document number in cell
                 // B1.
-                foreach (ExcelWorksheet d in report.m_excelPackageNew.Workbook.Worksheets)
+                foreach (ExcelWorksheet sheet in report.m_excelPackageNew.Workbook.Worksheets)
                 {
-                    d.Cells[1, 2].Value = report.DocumentNumber;
+                    sheet.Cells[1, 2].Value = report.DocumentNumber;
                 }
 
             }
