@@ -1618,15 +1618,15 @@ namespace Inspector.Controler
 
                 byte[] resultBytes = new byte[BytesList[0].Length];
 
-                for (int index1 = 0; index1 < BytesList[0].Length; index1++)
+                for (int pixel = 0; pixel < BytesList[0].Length; pixel++)
                 {
-                    int temp = 0;
-                    for (int index2 = 0; index2 < BytesList.Count; index2++)
+                    int sum = 0;
+                    for (int frame = 0; frame < BytesList.Count; frame++)
                     {
-                        temp += BytesList[index2][index1];
+                        sum += BytesList[frame][pixel];
                     }
-                    byte mean = (byte)(temp / BytesList.Count);
-                    resultBytes[index1] = mean;
+                    byte mean = (byte)(sum / BytesList.Count);
+                    resultBytes[pixel] = mean;
                 }
 
                 Bitmap result = new Bitmap(Bitmaps[0].Width, Bitmaps[0].Height, Bitmaps[0].PixelFormat);
