@@ -15,7 +15,7 @@ namespace MO3Inspector.ViewModel
         /// Do compares the handler's reply to this exact string to decide that the camera
         /// initialised.
         /// </summary>
-        const string INITSUCCESS = "Init";
+        internal const string INITSUCCESS = "Init";
         private string getFormat;
         private string getWhat;
         private string getValue;

@@ -3423,7 +3423,7 @@ namespace MO3Inspector.ViewModel
                         case DIRECT_INIT:
                             CameraControl.CameraInit(GetCamOpenTimeout());
                             CameraControl.SetCamCallback();
-                            reply = "Init";
+                            reply = DirectCameraGetSetViewModel.INITSUCCESS;
                             break;
                         case DIRECT_ACQSTART:
                             CameraControl.AcqStart();
